@@ -1,0 +1,12 @@
+namespace CyleNo.Sdk.Data.Definitions
+{
+  /// <summary>
+  /// Holds no fields or behaviour; instances carry no state.
+  /// </summary>
+  public class SectionSettings
+  {
+      public SectionSettings()
+      {
+      }
+  }
+}
