@@ -6,7 +6,7 @@ namespace CyleNo.Sdk.Data.DbCore
     /// <summary>
     /// Basisklasse.
     /// </summary>
-    [DbTypeAttribute("00000000-0000-0000-0000-000000000005", layer: DbLayer.Element_)]
+    [DbTypeAttribute("00000000-0000-0000-0000-000000000005", layer: DbLayer.Unknown)]
     public class AbstractProperty : DtObject
     {
         public void SetObjectName(string objectName)

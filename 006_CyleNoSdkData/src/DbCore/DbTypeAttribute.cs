@@ -10,7 +10,7 @@ namespace CyleNo.Sdk.Data.DbCore
     [AttributeUsage(AttributeTargets.Class)]
     public class DbTypeAttribute : Attribute
     {
-        public DbTypeAttribute(string id, DbObjectType dbObjectType = DbObjectType.Element, DbLayer layer = DbLayer.Undefined)
+        public DbTypeAttribute(string id, DbObjectType dbObjectType = DbObjectType.Element, DbLayer layer = DbLayer.Unknown)
         {
             Id = id;
             DbObjectType = dbObjectType;

@@ -7,7 +7,7 @@ namespace CyleNo.Sdk.Data.Road
     /// <summary>
     /// Its elevation uses only the start slope; R is not used in that calculation.
     /// </summary>
-    public class TransitionalVerticalElement : VerticalElement
+    public partial class TransitionalVerticalElement : VerticalElement
     {
         protected const double PRESNOST3 = 0.001;
         protected const double PRESNOST5 = 0.00001;

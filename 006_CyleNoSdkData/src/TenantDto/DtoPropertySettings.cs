@@ -2,7 +2,6 @@ using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
 using CyleNo.Sdk.Data.DbCore;
-using CyleNo.Sdk.Data.ModelDefinitions;
 
 
 namespace CyleNo.Sdk.Data.TenantDto

@@ -2,7 +2,6 @@ using CyleNo.Sdk.Data.Authentication;
 using Newtonsoft.Json;
 using System;
 using System.ComponentModel;
-using CyleNo.Sdk.Data.ModelDefinitions;
 
 namespace CyleNo.Sdk.Data.TenantDto
 {

@@ -12,7 +12,7 @@ namespace CyleNo.Sdk.Data.TenantDto
     public class DtoShareInfo 
     {
         [JsonProperty]
-        [CheckEmail(isMultiEmailsAllowed: true)]
+        [CheckEmail]
         public List<string> Emails { get; set; }
 
         /// <summary>

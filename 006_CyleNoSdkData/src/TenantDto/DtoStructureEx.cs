@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using CyleNo.Sdk.Data.DbCore;
-using CyleNo.Sdk.Data.TenantIfc;
 
 namespace CyleNo.Sdk.Data.TenantDto
 {

@@ -2,7 +2,6 @@ using CyleNo.Sdk.Data.Authentication;
 using CyleNo.Sdk.Data.Messages;
 using CyleNo.Sdk.Data.Validation;
 using CyleNo.Server.Data.Attributes;
-using CyleNo.Server.Data.Base;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 using System;

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using CyleNo.Sdk.Data.Authentication;
-using CyleNo.Sdk.Data.ExceptionManagement;
 using CyleNo.Sdk.Data.Validation;
-using CyleNo.Server.Data.Base;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 using System;

@@ -1,3 +1,4 @@
+using CyleNo.Sdk.Data.TenantDto;
 using Newtonsoft.Json;
 
 namespace CyleNo.Sdk.Data.ViewerDto

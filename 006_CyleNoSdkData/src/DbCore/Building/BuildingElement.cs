@@ -7,7 +7,7 @@ namespace CyleNo.Sdk.Data.DbCore.Building
     /// <summary>
     /// Base for building parts; its typed properties read and write named attributes.
     /// </summary>
-    [DbType("0F106AF0-A919-44c5-B211-15BD5EF620B6", DbObjectType.Element, DbLayer.Building)]
+    [DbType("0F106AF0-A919-44c5-B211-15BD5EF620B6", DbObjectType.Element, DbLayer.BuildingModel)]
     public class BuildingElement : RootElement
     {
         public override string ObjectName => DbObjectList.Objectname(typeof(BuildingElement));

@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 using CyleNo.Sdk.IfcData;
 using Newtonsoft.Json;
 using CyleNo.Sdk.Data.Converter;
-using CyleNo.Sdk.Data.CSG;
+using CyleNo.Sdk.Data.DbCore.CSG;
 using CyleNo.Sdk.Data.Geometry;
 using Dormebex.NUtilLibrary;
 
@@ -13,7 +13,7 @@ namespace CyleNo.Sdk.Data.DbCore.Building
     /// Base element exposing IFC ids, quantities and geometry as attributes; every property is kept
     /// out of JSON because the attributes already carry it.
     /// </summary>
-    [DbType("4BA2F80C-A4D7-4D21-9FED-517F15467F24", DbObjectType.Element, DbLayer.Building)]
+    [DbType("4BA2F80C-A4D7-4D21-9FED-517F15467F24", DbObjectType.Element, DbLayer.BuildingModel)]
     public class RootElement : DtObject
     {
         /// <summary>
@@ -119,14 +119,14 @@ namespace CyleNo.Sdk.Data.DbCore.Building
         }
 
         [JsonIgnore()]
-        public DtoCsgTree CsgTree
+        public CSGTree CsgTree
         {
             get
             {
                 // Same typed-or-JContainer handling as Mesh.
                 var tree = GetProperty("Geometry", "csg");
-                if (tree is DtoCsgTree csgTree) return csgTree;
-                if (tree is Newtonsoft.Json.Linq.JContainer t) return t.ToObject<DtoCsgTree>();
+                if (tree is CSGTree csgTree) return csgTree;
+                if (tree is Newtonsoft.Json.Linq.JContainer t) return t.ToObject<CSGTree>();
                 return null;
             }
             set => AddProperty("Geometry", "csg", value);

@@ -8,7 +8,7 @@ namespace CyleNo.Sdk.Data.DbCore.Collision
     /// <summary>
     /// Clash result on the CollisionBox layer; collided elements are added as its children.
     /// </summary>
-    [DbType("A330FDE2-1A2F-48ED-A6E3-90B92965DCA6", DbObjectType.Collision, DbLayer.CollisionBox)]
+    [DbType("A330FDE2-1A2F-48ED-A6E3-90B92965DCA6", DbObjectType.Collision, DbLayer.CollisionModel)]
 
     public class Collision : DtObject
     {
@@ -52,7 +52,7 @@ namespace CyleNo.Sdk.Data.DbCore.Collision
 
 
         // standardmäßig wird das Element als Child hinzugefügt
-        public bool AddCollisionElement(Data.DtObject ce)
+        public bool AddCollisionElement(DtObject ce)
         {
             // Without a project nothing is changed and false is returned.
             if (Project == Guid.Empty) return false;

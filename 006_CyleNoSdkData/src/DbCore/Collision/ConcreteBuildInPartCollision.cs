@@ -7,7 +7,7 @@ namespace CyleNo.Sdk.Data.DbCore.Collision
     /// Overrides the name and key of ElementCollision, so the setters there do not affect this
     /// type.
     /// </summary>
-    [DbType("F349128E-9416-4BFC-A695-B17365DC7A5E", DbObjectType.Element, DbLayer.CollisionBox)]
+    [DbType("F349128E-9416-4BFC-A695-B17365DC7A5E", DbObjectType.Element, DbLayer.CollisionModel)]
 
     public class ConcreteBuildInPartCollision : ElementCollision
     {

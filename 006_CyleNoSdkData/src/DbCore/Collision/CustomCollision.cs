@@ -1,5 +1,4 @@
 using System;
-using CyleNo.Sdk.Data.DtMessages;
 using CyleNo.Sdk.IfcData;
 using Newtonsoft.Json;
 
@@ -8,7 +7,7 @@ namespace CyleNo.Sdk.Data.DbCore.Collision
     /// <summary>
     /// Placeholder key; the stored type comes from SetCustomElementType instead.
     /// </summary>
-    [DbType("00000000-FC9A-4FD2-B16A-000000000000", DbObjectType.ClashFilter, DbLayer.CollisionBox)]
+    [DbType("00000000-FC9A-4FD2-B16A-000000000000", DbObjectType.ClashFilter, DbLayer.CollisionModel)]
     public class CustomCollision : DtObject
     {
         /// <summary>
@@ -30,7 +29,7 @@ namespace CyleNo.Sdk.Data.DbCore.Collision
         /// Layer is always the CollisionBox discipline; the default value is left out of JSON.
         /// </summary>
         [JsonProperty("layerid", DefaultValueHandling = DefaultValueHandling.Ignore)]
-        public override Guid LayerId => DbLayerHandler.GetDiscipline(DbLayer.CollisionBox);
+        public override Guid LayerId => DbLayerHandler.GetDiscipline(DbLayer.CollisionModel);
         public override string ObjectName => _objectName;
 
         /// <summary>

@@ -7,7 +7,7 @@ namespace CyleNo.Sdk.Data.DbCore.Collision
     /// <summary>
     /// This key is also used by BuildInPartCollision.
     /// </summary>
-    [DbType("D30EA400-FC9A-4FD2-B16A-12C2BFAED640", DbObjectType.Element, DbLayer.CollisionBox)]
+    [DbType("D30EA400-FC9A-4FD2-B16A-12C2BFAED640", DbObjectType.Element, DbLayer.CollisionModel)]
 
     public class ElementCollision : DtObject
     {

@@ -7,7 +7,7 @@ namespace CyleNo.Sdk.Data.DbCore.Collision
     /// Overrides the name and key of ElementCollision, so the setters there do not affect this
     /// type.
     /// </summary>
-    [DbType("0991134F-177F-4D45-8694-4D300A58665D", DbObjectType.Element, DbLayer.CollisionBox)]
+    [DbType("0991134F-177F-4D45-8694-4D300A58665D", DbObjectType.Element, DbLayer.CollisionModel)]
 
     public class MepGeneralCollision : ElementCollision
     {

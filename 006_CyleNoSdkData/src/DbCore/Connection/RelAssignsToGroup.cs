@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using CyleNo.Sdk.Data.DbCore.Building;
-using CyleNo.Sdk.Data.DtMessages;
 using CyleNo.Sdk.IfcData;
 using Newtonsoft.Json;
 
@@ -10,7 +9,7 @@ namespace CyleNo.Sdk.Data.DbCore.Connection
     /// <summary>
     /// Group assignment stored as attributes in the "Connections" group rather than as fields.
     /// </summary>
-    [DbType("8D3207C8-2144-469A-B830-6611ACCBFF3F", DbObjectType.Element, DbLayer.BuildingServices)]
+    [DbType("8D3207C8-2144-469A-B830-6611ACCBFF3F", DbObjectType.Element, DbLayer.Connection)]
     public class RelAssignsToGroup : ConnectionElement
     {
         #region Properties

@@ -1,6 +1,5 @@
 using System;
 using CyleNo.Sdk.Data.DbCore.Building;
-using CyleNo.Sdk.Data.DtMessages;
 using CyleNo.Sdk.IfcData;
 using Newtonsoft.Json;
 
@@ -9,7 +8,7 @@ namespace CyleNo.Sdk.Data.DbCore.Connection
     /// <summary>
     /// Registered as a Connection kind, unlike its Element-kind base.
     /// </summary>
-    [DbType("68FFA0E5-ED15-4BCB-90BF-2B6F1EC1ABB7", DbObjectType.Connection, DbLayer.BuildingServices)]
+    [DbType("68FFA0E5-ED15-4BCB-90BF-2B6F1EC1ABB7", DbObjectType.Connection, DbLayer.Connection)]
     public class RelConnectsElements : ConnectionElement
     {
         #region Properties

@@ -1,5 +1,4 @@
 using System;
-using CyleNo.Sdk.Data.DtMessages;
 using CyleNo.Sdk.IfcData;
 
 namespace CyleNo.Sdk.Data.DbCore.Division
@@ -7,7 +6,7 @@ namespace CyleNo.Sdk.Data.DbCore.Division
     /// <summary>
     /// Registered as a Division kind rather than an Element.
     /// </summary>
-    [DbType("D55BAF95-10FE-456E-A6DE-13AC32614770", DbObjectType.Division, DbLayer.Base)]
+    [DbType("D55BAF95-10FE-456E-A6DE-13AC32614770", DbObjectType.Division, DbLayer.General)]
     public class Model : DtObject
     {
         public override string ObjectName => DbObjectList.Objectname(typeof(Model));

@@ -6,7 +6,7 @@ namespace CyleNo.Sdk.Data.DbCore.Document
     /// <summary>
     /// Registered as an Attachment kind on the Base layer.
     /// </summary>
-    [DbType("DF642809-5459-4404-92E3-00212BF9A883", DbObjectType.Attachment, DbLayer.Base)]
+    [DbType("DF642809-5459-4404-92E3-00212BF9A883", DbObjectType.Attachment, DbLayer.General)]
     public class Attachment : DtObject
     {
         public override string ObjectName => DbObjectList.Objectname(typeof(Attachment));

@@ -6,7 +6,7 @@ namespace CyleNo.Sdk.Data.DbCore.Document
     /// <summary>
     /// Shares the Attachment object kind with Attachment but has its own key.
     /// </summary>
-    [DbType("D1FCA5CE-6270-44ED-B436-1807E38AA9C2", DbObjectType.Attachment, DbLayer.Base)]
+    [DbType("D1FCA5CE-6270-44ED-B436-1807E38AA9C2", DbObjectType.Attachment, DbLayer.General)]
     public class Document : DtObject
     {
         public override string ObjectName => DbObjectList.Objectname(typeof(Document));

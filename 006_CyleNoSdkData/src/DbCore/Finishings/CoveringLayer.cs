@@ -1,5 +1,4 @@
 using System;
-using CyleNo.Sdk.Data.DtMessages;
 using CyleNo.Sdk.IfcData;
 
 namespace CyleNo.Sdk.Data.DbCore.Finishings
@@ -8,7 +7,7 @@ namespace CyleNo.Sdk.Data.DbCore.Finishings
     /// The DbType attribute fixes this type's registry key, object kind and layer; the key must
     /// stay unique among registered types.
     /// </summary>
-    [DbType("0FB7C00E-8790-4428-866F-7BBF732D479C", DbObjectType.Element, DbLayer.Finishing)]
+    [DbType("0FB7C00E-8790-4428-866F-7BBF732D479C", DbObjectType.Element, DbLayer.FinishModel)]
     public class CoveringLayer : CoveringObject
     {
         /// <summary>

@@ -1,7 +1,5 @@
 using System;
 using CyleNo.Sdk.Data.DbCore.Building;
-using CyleNo.Sdk.Data.DtMessages;
-using CyleNo.Sdk.IfcData.Parameters;
 using CyleNo.Sdk.IfcData;
 
 namespace CyleNo.Sdk.Data.DbCore.Finishings
@@ -10,7 +8,7 @@ namespace CyleNo.Sdk.Data.DbCore.Finishings
     /// Placed on the DoorWindow layer rather than Finishing, though it lives in the Finishings
     /// namespace.
     /// </summary>
-    [DbType("30114b52-bc05-47c1-80b5-c7d5485d5846", DbObjectType.Element, DbLayer.DoorWindow)]
+    [DbType("30114b52-bc05-47c1-80b5-c7d5485d5846", DbObjectType.Element, DbLayer.DoorWindowModel)]
     public class Door : RootElement
     {
         public override string ObjectName => DbObjectList.Objectname(typeof(Door));

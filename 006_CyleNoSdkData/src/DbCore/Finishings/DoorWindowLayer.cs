@@ -1,6 +1,5 @@
 using System;
 using CyleNo.Sdk.Data.DbCore.Building;
-using CyleNo.Sdk.Data.DtMessages;
 using CyleNo.Sdk.IfcData;
 
 namespace CyleNo.Sdk.Data.DbCore.Finishings
@@ -8,7 +7,7 @@ namespace CyleNo.Sdk.Data.DbCore.Finishings
     /// <summary>
     /// Declared without an access modifier, so the type is internal to this assembly.
     /// </summary>
-    [DbType("11555f6f-10ec-4180-88b3-699738c079c3", DbObjectType.Element, DbLayer.DoorWindow)]
+    [DbType("11555f6f-10ec-4180-88b3-699738c079c3", DbObjectType.Element, DbLayer.DoorWindowModel)]
     class DoorWindowLayer : RootElement
     {
         public override string ObjectName => DbObjectList.Objectname(typeof(DoorWindowLayer));

@@ -1,7 +1,5 @@
 using System;
 using CyleNo.Sdk.Data.DbCore.Building;
-using CyleNo.Sdk.Data.DtMessages;
-using CyleNo.Sdk.IfcData.Parameters;
 using CyleNo.Sdk.IfcData;
 
 namespace CyleNo.Sdk.Data.DbCore.Finishings
@@ -9,7 +7,7 @@ namespace CyleNo.Sdk.Data.DbCore.Finishings
     /// <summary>
     /// Registered on the Finishing layer while deriving directly from RootElement.
     /// </summary>
-    [DbType("3b899b87-ea94-4617-934e-5ca58cd565ad", DbObjectType.Element, DbLayer.Finishing)]
+    [DbType("3b899b87-ea94-4617-934e-5ca58cd565ad", DbObjectType.Element, DbLayer.FinishModel)]
     public class Fixture : RootElement
     {
         public override string ObjectName => DbObjectList.Objectname(typeof(Fixture));

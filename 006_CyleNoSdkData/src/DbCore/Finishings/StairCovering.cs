@@ -1,6 +1,4 @@
 using System;
-using CyleNo.Sdk.Data.DtMessages;
-using CyleNo.Sdk.IfcData.Parameters;
 using CyleNo.Sdk.IfcData;
 
 
@@ -10,7 +8,7 @@ namespace CyleNo.Sdk.Data.DbCore.Finishings
     /// Base type for the stair riser, tread and rear tread finishes, which each override name and
     /// key with their own registry entry.
     /// </summary>
-    [DbType("1BEE93F8-674C-40AD-97FF-E6DAF2B39F09", DbObjectType.Element, DbLayer.Finishing)]
+    [DbType("1BEE93F8-674C-40AD-97FF-E6DAF2B39F09", DbObjectType.Element, DbLayer.FinishModel)]
     public class StairCovering : CoveringObject
     {
         /// <summary>

@@ -1,6 +1,4 @@
 using System;
-using CyleNo.Sdk.Data.DtMessages;
-using CyleNo.Sdk.IfcData.Parameters;
 using CyleNo.Sdk.IfcData;
 
 
@@ -9,7 +7,7 @@ namespace CyleNo.Sdk.Data.DbCore.Finishings
     /// <summary>
     /// Registered under its own key, separate from the StairCovering key it inherits from.
     /// </summary>
-    [DbType("8EE3F093-322B-416F-84D8-01422E52BAB3", DbObjectType.Element, DbLayer.Finishing)]
+    [DbType("8EE3F093-322B-416F-84D8-01422E52BAB3", DbObjectType.Element, DbLayer.FinishModel)]
     public class StairRiser : StairCovering
     {
         public override string ObjectName => DbObjectList.Objectname(typeof(StairRiser));

@@ -1,5 +1,4 @@
 using System;
-using CyleNo.Sdk.Data.DtMessages;
 using CyleNo.Sdk.IfcData;
 
 
@@ -8,7 +7,7 @@ namespace CyleNo.Sdk.Data.DbCore.Finishings
     /// <summary>
     /// Registered under its own key, separate from the StairCovering key it inherits from.
     /// </summary>
-    [DbType("DA2FAA7A-D25D-4AD2-8388-1266B0FCC88B", DbObjectType.Element, DbLayer.Finishing)]
+    [DbType("DA2FAA7A-D25D-4AD2-8388-1266B0FCC88B", DbObjectType.Element, DbLayer.FinishModel)]
     public class StairTread : StairCovering
     {
         public override string ObjectName => DbObjectList.Objectname(typeof(StairTread));

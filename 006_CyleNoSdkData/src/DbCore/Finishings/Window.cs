@@ -1,7 +1,5 @@
 using System;
 using CyleNo.Sdk.Data.DbCore.Building;
-using CyleNo.Sdk.Data.DtMessages;
-using CyleNo.Sdk.IfcData.Parameters;
 using CyleNo.Sdk.IfcData;
 
 namespace CyleNo.Sdk.Data.DbCore.Finishings
@@ -9,7 +7,7 @@ namespace CyleNo.Sdk.Data.DbCore.Finishings
     /// <summary>
     /// Key differs from the Door key only in its last digit, so the two must not be swapped.
     /// </summary>
-    [DbType("30114b52-bc05-47c1-80b5-c7d5485d5845", DbObjectType.Element, DbLayer.DoorWindow)]
+    [DbType("30114b52-bc05-47c1-80b5-c7d5485d5845", DbObjectType.Element, DbLayer.DoorWindowModel)]
     public class Window : RootElement
     {
         public override string ObjectName => DbObjectList.Objectname(typeof(Window));

@@ -5,7 +5,7 @@ namespace CyleNo.Sdk.Data.DbCore.Precast
     /// <summary>
     /// Mit dieser Klasse können Elementdecken in Form von Cobiaxdecken zur Montageplanung erzeugt werden. Diese Decken können in den Ausschluss eingesetzt werden.
     /// </summary>
-    [DbType("CCD4FE50-EE65-490B-ACEE-DCD88FBB9FE0", DbObjectType.Element,IfcData.DbLayer.Element)]
+    [DbType("CCD4FE50-EE65-490B-ACEE-DCD88FBB9FE0", DbObjectType.Element,IfcData.DbLayer.PrecastModel)]
     public class PrecastCobiaxFloor : Building.RootElement
     {
         /// <summary>

@@ -5,7 +5,7 @@ namespace CyleNo.Sdk.Data.DbCore.Precast
     /// <summary>
     /// Mit dieser Klasse können Elemente zur Montageplanung erzeugt werden.
     /// </summary>
-    [DbType("98CA70D3-C4E7-409E-8A0F-63BF14AA67D0", DbObjectType.Element,IfcData.DbLayer.Element)]
+    [DbType("98CA70D3-C4E7-409E-8A0F-63BF14AA67D0", DbObjectType.Element,IfcData.DbLayer.PrecastModel)]
     public class PrecastElement : Building.RootElement
     {
         /// <summary>

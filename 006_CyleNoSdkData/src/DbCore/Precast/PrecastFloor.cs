@@ -5,7 +5,7 @@ namespace CyleNo.Sdk.Data.DbCore.Precast
     /// <summary>
     /// Mit dieser Klasse können Elementdecken (z.B. Filigrandecken) zur Montageplanung erzeugt werden. Diese Decken können in den Ausschluss eingesetzt werden.
     /// </summary>
-    [DbType("BCF4962E-64FA-4241-9946-0A6DF87CDDC0", DbObjectType.Element,IfcData.DbLayer.Element)]
+    [DbType("BCF4962E-64FA-4241-9946-0A6DF87CDDC0", DbObjectType.Element,IfcData.DbLayer.PrecastModel)]
     public class PrecastFloor : Building.RootElement
     {
         /// <summary>

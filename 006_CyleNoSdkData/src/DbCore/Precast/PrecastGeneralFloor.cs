@@ -5,7 +5,7 @@ namespace CyleNo.Sdk.Data.DbCore.Precast
     /// <summary>
     /// *ObjectCategory* 
     /// </summary>
-    [DbType("EF98A7ED-79DC-4417-8A36-06E915A0EA7F", DbObjectType.Element,IfcData.DbLayer.Element)]
+    [DbType("EF98A7ED-79DC-4417-8A36-06E915A0EA7F", DbObjectType.Element,IfcData.DbLayer.PrecastModel)]
     public class PrecastGeneralFloor : Building.RootElement
     {
         /// <summary>

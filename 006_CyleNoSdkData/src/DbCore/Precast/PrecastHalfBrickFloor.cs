@@ -5,7 +5,7 @@ namespace CyleNo.Sdk.Data.DbCore.Precast
     /// <summary>
     /// Mit dieser Klasse können Elementdecken in Form von durchgehend vermörtelten Halbziegeldecken (Ziegeldecken Typen II oder Natursteine) zur Montageplanung erzeugt werden. Diese Decken können in den Ausschluss eingesetzt werden.
     /// </summary>
-    [DbType("7CC4810A-C8A5-4694-A95B-2ECD16FBCC05", DbObjectType.Element,IfcData.DbLayer.Element)]
+    [DbType("7CC4810A-C8A5-4694-A95B-2ECD16FBCC05", DbObjectType.Element,IfcData.DbLayer.PrecastModel)]
     public class PrecastHalfBrickFloor : Building.RootElement
     {
         /// <summary>

@@ -5,7 +5,7 @@ namespace CyleNo.Sdk.Data.DbCore.Precast
     /// <summary>
     /// Mit dieser Klasse können Elementdecken in Form von Spannbetonhohldielendecken (Plattenbalken) zur Montageplanung erzeugt werden. Diese Decken können in den Ausschluss eingesetzt werden.
     /// </summary>
-    [DbType("52513F4E-E78A-498B-B479-37AF4C71E77F", DbObjectType.Element,IfcData.DbLayer.Element)]
+    [DbType("52513F4E-E78A-498B-B479-37AF4C71E77F", DbObjectType.Element,IfcData.DbLayer.PrecastModel)]
     public class PrecastPrestressedHollowFloor : Building.RootElement
     {
         /// <summary>

@@ -5,7 +5,7 @@ namespace CyleNo.Sdk.Data.DbCore.Recess
     /// <summary>
     /// Mit dieser Klasse können konstruktive Öffnungen (Nischen) in erzeugt werden. Die Positionsdaten stammen von einer Shape-Definition im IFC-Shape-Repository.
     /// </summary>
-    [DbType("438FE5D7-2792-4130-A552-4849BE1A660D", DbObjectType.Element,IfcData.DbLayer.Openings)]
+    [DbType("438FE5D7-2792-4130-A552-4849BE1A660D", DbObjectType.Element,IfcData.DbLayer.RecessModel)]
     public class Niche : Opening
     {
         /// <summary>

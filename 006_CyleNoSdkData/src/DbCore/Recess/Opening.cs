@@ -5,7 +5,7 @@ namespace CyleNo.Sdk.Data.DbCore.Recess
     /// <summary>
     /// Mit dieser Klasse können konstruktive Öffnungen in erzeugt werden.
     /// </summary>
-    [DbType("0A98744D-BAF5-4606-AD86-2097A93F188F", DbObjectType.Element,IfcData.DbLayer.Openings)]
+    [DbType("0A98744D-BAF5-4606-AD86-2097A93F188F", DbObjectType.Element,IfcData.DbLayer.RecessModel)]
     public class Opening : Building.RootElement
     {
         /// <summary>

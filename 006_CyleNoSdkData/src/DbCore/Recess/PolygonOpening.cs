@@ -5,7 +5,7 @@ namespace CyleNo.Sdk.Data.DbCore.Recess
     /// <summary>
     /// *ObjectCategory* **ID*
     /// </summary>
-    [DbType("13D31307-A18C-4a14-AE64-462F785159C3", DbObjectType.Element,IfcData.DbLayer.Openings)]
+    [DbType("13D31307-A18C-4a14-AE64-462F785159C3", DbObjectType.Element,IfcData.DbLayer.RecessModel)]
     public class PolygonOpening : Opening
     {
         /// <summary>

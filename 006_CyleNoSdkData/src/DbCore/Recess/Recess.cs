@@ -5,7 +5,7 @@ namespace CyleNo.Sdk.Data.DbCore.Recess
     /// <summary>
     /// Mit dieser Klasse können konstruktive Öffnungen (Rücksprünge bzw. Schlitze, Löcher etc.) in erzeugt werden.
     /// </summary>
-    [DbType("460D2D6D-B1E3-4BE6-8E05-19086FB3F848", DbObjectType.Element,IfcData.DbLayer.Openings)]
+    [DbType("460D2D6D-B1E3-4BE6-8E05-19086FB3F848", DbObjectType.Element,IfcData.DbLayer.RecessModel)]
     public class Recess : Opening
     {
         /// <summary>

@@ -5,7 +5,7 @@ namespace CyleNo.Sdk.Data.DbCore.Recess
     /// <summary>
     /// *ObjectCategory* *Attributes* <Object>
     /// </summary>
-    [DbType("B4FCF310-9008-4DFB-A7C6-0B1241E03F6D", DbObjectType.Element,IfcData.DbLayer.Openings)]
+    [DbType("B4FCF310-9008-4DFB-A7C6-0B1241E03F6D", DbObjectType.Element,IfcData.DbLayer.RecessModel)]
     public class RoofOpening : Opening
     {
         /// <summary>

@@ -5,7 +5,7 @@ namespace CyleNo.Sdk.Data.DbCore.Recess
     /// <summary>
     /// Mit dieser Klasse können nicht konstruktive Öffnungen (Rücksprünge bzw. Schlitze, Löcher etc.) in einer Decke erzeugt werden. Die Attribut Data-Struktur dieser Öffnung entspricht der einer Fläche, sie kann in den Slabs und Elementdecken im Ausschluss eingesetzt werden.
     /// </summary>
-    [DbType("1283D8F3-7DC4-46A2-B482-3A29A3D23914", DbObjectType.Element,IfcData.DbLayer.Openings)]
+    [DbType("1283D8F3-7DC4-46A2-B482-3A29A3D23914", DbObjectType.Element,IfcData.DbLayer.RecessModel)]
     public class SlabOpening : Opening
     {
         /// <summary>

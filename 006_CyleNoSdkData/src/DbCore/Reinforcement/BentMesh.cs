@@ -5,7 +5,7 @@ namespace CyleNo.Sdk.Data.DbCore.Reinforcement
     /// <summary>
     /// *ObjectCategory* *Attributes* <Object>
     /// </summary>
-    [DbType("A028BC27-A697-4ADD-BABE-42523EAE93C3", DbObjectType.Element, IfcData.DbLayer.Reinforcement)]
+    [DbType("A028BC27-A697-4ADD-BABE-42523EAE93C3", DbObjectType.Element, IfcData.DbLayer.ConcreteConstructionDesignModel)]
     public class BentMesh : ReinforcementElement
     {
         /// <summary>

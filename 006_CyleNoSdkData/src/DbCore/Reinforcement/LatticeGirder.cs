@@ -5,7 +5,7 @@ namespace CyleNo.Sdk.Data.DbCore.Reinforcement
     /// <summary>
     /// *ObjectCategory* *Attributes* <Object>
     /// </summary>
-    [DbType("B0BE994A-DA31-49E0-9217-BC5C08C6BCDD", DbObjectType.Element, IfcData.DbLayer.Reinforcement)]
+    [DbType("B0BE994A-DA31-49E0-9217-BC5C08C6BCDD", DbObjectType.Element, IfcData.DbLayer.ConcreteConstructionDesignModel)]
     public class LatticeGirder : ReinforcementElement
     {
         /// <summary>

@@ -6,7 +6,7 @@ namespace CyleNo.Sdk.Data.DbCore.Reinforcement
     /// <summary>
     /// *ObjectCategory* *Attributes* <Object>
     /// </summary>
-    [DbType("136ECE05-7C6C-4158-8919-A97D00474F7F", DbObjectType.Element, IfcData.DbLayer.Reinforcement)]
+    [DbType("136ECE05-7C6C-4158-8919-A97D00474F7F", DbObjectType.Element, IfcData.DbLayer.ConcreteConstructionDesignModel)]
     public class Mesh : ReinforcementElement
     {
         /// <summary>

@@ -6,7 +6,7 @@ namespace CyleNo.Sdk.Data.DbCore.Reinforcement
     /// <summary>
     /// *ObjectCategory* *Attributes* <Object>
     /// </summary>
-    [DbType("EAD5D902-A895-43FC-8E34-C2BC87F9A3C8", DbObjectType.Element, IfcData.DbLayer.Reinforcement)]
+    [DbType("EAD5D902-A895-43FC-8E34-C2BC87F9A3C8", DbObjectType.Element, IfcData.DbLayer.ConcreteConstructionDesignModel)]
     public class MeshCage : ReinforcementElement
     {
         /// <summary>

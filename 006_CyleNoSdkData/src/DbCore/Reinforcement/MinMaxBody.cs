@@ -6,7 +6,7 @@ namespace CyleNo.Sdk.Data.DbCore.Reinforcement
     /// <summary>
     /// *ObjectCategory* *Attributes* <Object>
     /// </summary>
-    [DbType("6DF9DEEB-8A92-4B44-9505-3DDCEA22520C", DbObjectType.Element, IfcData.DbLayer.Base)]
+    [DbType("6DF9DEEB-8A92-4B44-9505-3DDCEA22520C", DbObjectType.Element, IfcData.DbLayer.General)]
     public class MinMaxBody : Building.RootElement
     {
         /// <summary>

@@ -5,7 +5,7 @@ namespace CyleNo.Sdk.Data.DbCore.Reinforcement
     /// <summary>
     /// *ObjectCategory* *Attributes* <Object>
     /// </summary>
-    [DbType("DD5CC7D0-72FE-46AA-BA62-DCD86729BD2F", DbObjectType.Element, IfcData.DbLayer.Reinforcement)]
+    [DbType("DD5CC7D0-72FE-46AA-BA62-DCD86729BD2F", DbObjectType.Element, IfcData.DbLayer.ConcreteConstructionDesignModel)]
     public class Reinforcement : Building.RootElement
     {
         /// <summary>

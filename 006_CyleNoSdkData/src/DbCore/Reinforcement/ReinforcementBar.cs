@@ -7,7 +7,7 @@ namespace CyleNo.Sdk.Data.DbCore.Reinforcement
     /// <summary>
     /// *ObjectCategory* *Attributes* <Object>
     /// </summary>
-    [DbType("C3D81DA3-4E84-4AED-867D-69849D5E73E6", DbObjectType.Element, IfcData.DbLayer.Reinforcement)]
+    [DbType("C3D81DA3-4E84-4AED-867D-69849D5E73E6", DbObjectType.Element, IfcData.DbLayer.ConcreteConstructionDesignModel)]
     public class ReinforcementBar : ReinforcementGroup
     {
         /// <summary>

@@ -5,7 +5,7 @@ namespace CyleNo.Sdk.Data.DbCore.Reinforcement
     /// <summary>
     /// *ObjectCategory* *Attributes* <Object>
     /// </summary>
-    [DbType("8E2757B2-BD04-4371-AE23-0C2D14A12B77", DbObjectType.Element, IfcData.DbLayer.Reinforcement)]
+    [DbType("8E2757B2-BD04-4371-AE23-0C2D14A12B77", DbObjectType.Element, IfcData.DbLayer.ConcreteConstructionDesignModel)]
     public class ReinforcementElement : Building.RootElement
     {
         /// <summary>

@@ -5,7 +5,7 @@ namespace CyleNo.Sdk.Data.DbCore.Reinforcement
     /// <summary>
     /// *ObjectCategory* *Attributes* <Object>
     /// </summary>
-    [DbType("00F151F9-AF9F-40FF-958B-F68A64FF009E", DbObjectType.Element, IfcData.DbLayer.Reinforcement)]
+    [DbType("00F151F9-AF9F-40FF-958B-F68A64FF009E", DbObjectType.Element, IfcData.DbLayer.ConcreteConstructionDesignModel)]
     public class ReinforcementGroup : ReinforcementElement
     {
         /// <summary>

@@ -5,7 +5,7 @@ namespace CyleNo.Sdk.Data.DbCore.Reinforcement
     /// <summary>
     /// *ObjectCategory* *Attributes* <Object>
     /// </summary>
-    [DbType("3778F80E-6C8E-42D1-AD77-ABD9590CE9BF", DbObjectType.Element, IfcData.DbLayer.Reinforcement)]
+    [DbType("3778F80E-6C8E-42D1-AD77-ABD9590CE9BF", DbObjectType.Element, IfcData.DbLayer.ConcreteConstructionDesignModel)]
     public class ReinforcementSet : ReinforcementElement
     {
         /// <summary>

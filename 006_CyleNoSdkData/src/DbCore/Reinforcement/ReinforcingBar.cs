@@ -7,7 +7,7 @@ namespace CyleNo.Sdk.Data.DbCore.Reinforcement
     /// <summary>
     /// *ObjectCategory* *Attributes* <Object>
     /// </summary>
-    [DbType("DA1A01CE-E160-4092-A97D-09A15E376750", DbObjectType.Element, IfcData.DbLayer.Reinforcement)]
+    [DbType("DA1A01CE-E160-4092-A97D-09A15E376750", DbObjectType.Element, IfcData.DbLayer.ConcreteConstructionDesignModel)]
     public class ReinforcingBar : ReinforcementGroup
     {
         /// <summary>

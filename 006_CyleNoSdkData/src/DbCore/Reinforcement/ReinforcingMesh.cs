@@ -6,7 +6,7 @@ namespace CyleNo.Sdk.Data.DbCore.Reinforcement
     /// <summary>
     /// *ObjectCategory* *Attributes* <Object>
     /// </summary>
-    [DbType("655F1D06-0495-43AF-A770-1E6F2BDE8645", DbObjectType.Element, IfcData.DbLayer.Reinforcement)]
+    [DbType("655F1D06-0495-43AF-A770-1E6F2BDE8645", DbObjectType.Element, IfcData.DbLayer.ConcreteConstructionDesignModel)]
     public class ReinforcingMesh : ReinforcementElement
     {
         /// <summary>

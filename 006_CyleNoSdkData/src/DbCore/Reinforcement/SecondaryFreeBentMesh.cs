@@ -5,7 +5,7 @@ namespace CyleNo.Sdk.Data.DbCore.Reinforcement
     /// <summary>
     /// *ObjectCategory* *Attributes* <Object>
     /// </summary>
-    [DbType("2F55E49A-8260-44C8-A31D-3096355BB51B", DbObjectType.Element, IfcData.DbLayer.Reinforcement)]
+    [DbType("2F55E49A-8260-44C8-A31D-3096355BB51B", DbObjectType.Element, IfcData.DbLayer.ConcreteConstructionDesignModel)]
     public class SecondaryFreeBentMesh : ReinforcementElement
     {
         /// <summary>

@@ -5,7 +5,7 @@ namespace CyleNo.Sdk.Data.DbCore.Revision
     /// <summary>
     /// *ObjectCategory* *BasicProperties* <ObjectType>
     /// </summary>
-    [DbType("4C731362-A113-4DF1-8702-E4A7D0BC0872", DbObjectType.Element, IfcData.DbLayer.Revision)]
+    [DbType("4C731362-A113-4DF1-8702-E4A7D0BC0872", DbObjectType.Element, IfcData.DbLayer.RevisionComparison)]
     public class DeletedObject : RevisionComparison
     {
         public override string ObjectName { get { return DbObjectList.Objectname(typeof(DeletedObject)); } }

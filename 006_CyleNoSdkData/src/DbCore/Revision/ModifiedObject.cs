@@ -5,7 +5,7 @@ namespace CyleNo.Sdk.Data.DbCore.Revision
     /// <summary>
     /// *ObjectCategory* *BasicProperties* <ObjectType>
     /// </summary>
-    [DbType("DE790796-62BE-4CC3-BC17-5D06563C041F", DbObjectType.Element, IfcData.DbLayer.Revision)]
+    [DbType("DE790796-62BE-4CC3-BC17-5D06563C041F", DbObjectType.Element, IfcData.DbLayer.RevisionComparison)]
     public class ModifiedObject : RevisionComparison
     {
         public override string ObjectName { get { return DbObjectList.Objectname(typeof(ModifiedObject)); } }

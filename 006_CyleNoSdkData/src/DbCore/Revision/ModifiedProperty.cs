@@ -5,7 +5,7 @@ namespace CyleNo.Sdk.Data.DbCore.Revision
     /// <summary>
     /// *ObjectCategory* *BasicProperties* <ObjectType>
     /// </summary>
-    [DbType("193FB85E-72BD-435F-9B9D-28441C297F2A", DbObjectType.Element, IfcData.DbLayer.Revision)]
+    [DbType("193FB85E-72BD-435F-9B9D-28441C297F2A", DbObjectType.Element, IfcData.DbLayer.RevisionComparison)]
     public class ModifiedProperty : RevisionComparison
     {
         public override string ObjectName { get { return DbObjectList.Objectname(typeof(ModifiedProperty)); } }

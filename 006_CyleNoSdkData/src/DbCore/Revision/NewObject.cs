@@ -5,7 +5,7 @@ namespace CyleNo.Sdk.Data.DbCore.Revision
     /// <summary>
     /// *ObjectCategory* *BasicProperties* <ObjectType>
     /// </summary>
-    [DbType("3957AB72-08EE-4A1E-B6E0-23ECE985009C", DbObjectType.Element, IfcData.DbLayer.Revision)]
+    [DbType("3957AB72-08EE-4A1E-B6E0-23ECE985009C", DbObjectType.Element, IfcData.DbLayer.RevisionComparison)]
     public class NewObject : RevisionComparison
     {
         public override string ObjectName { get { return DbObjectList.Objectname(typeof(NewObject)); } }

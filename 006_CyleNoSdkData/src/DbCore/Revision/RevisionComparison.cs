@@ -5,7 +5,7 @@ namespace CyleNo.Sdk.Data.DbCore.Revision
     /// <summary>
     /// *ObjectCategory* *BasicProperties* <ObjectType>
     /// </summary>
-    [DbType("8FDB13A4-92C3-49FD-B074-7C481D601274", DbObjectType.Element, IfcData.DbLayer.Revision)]
+    [DbType("8FDB13A4-92C3-49FD-B074-7C481D601274", DbObjectType.Element, IfcData.DbLayer.RevisionComparison)]
     public class RevisionComparison: DtObject
     {
         public override string ObjectName { get { return DbObjectList.Objectname(typeof(RevisionComparison)); } }

@@ -6,7 +6,7 @@ namespace CyleNo.Sdk.Data.DbCore.Road
     /// <summary>
     /// *ObjectCategory* *Attributes* <Object>
     /// </summary>
-    [DbType("F45F9E87-612A-4F08-A780-BC5AD887A4D8", DbObjectType.Element, DbLayer.Terrain)]
+    [DbType("F45F9E87-612A-4F08-A780-BC5AD887A4D8", DbObjectType.Element, DbLayer.TerrainModel)]
     public class CentralReserve : Terrain.Terrain
     {
         /// <summary>

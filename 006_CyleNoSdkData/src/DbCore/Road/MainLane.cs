@@ -6,7 +6,7 @@ namespace CyleNo.Sdk.Data.DbCore.Road
     /// <summary>
     /// *ObjectCategory* *Attributes* <Object>
     /// </summary>
-    [DbType("312F0689-FE33-4EAF-A293-AEEFFEDCB5C5", DbObjectType.Element, DbLayer.Terrain)]
+    [DbType("312F0689-FE33-4EAF-A293-AEEFFEDCB5C5", DbObjectType.Element, DbLayer.TerrainModel)]
     public class MainLane : Terrain.Terrain
     {
         /// <summary>

@@ -6,7 +6,7 @@ namespace CyleNo.Sdk.Data.DbCore.Road
     /// <summary>
     /// *ObjectCategory* *Attributes* <Object>
     /// </summary>
-    [DbType("68B0034B-87E9-464C-8496-12E789C43542", DbObjectType.Element, DbLayer.Terrain)]
+    [DbType("68B0034B-87E9-464C-8496-12E789C43542", DbObjectType.Element, DbLayer.TerrainModel)]
     public class SecondaryLane1 : Terrain.Terrain
     {
         /// <summary>

@@ -6,7 +6,7 @@ namespace CyleNo.Sdk.Data.DbCore.Road
     /// <summary>
     /// *ObjectCategory* *Attributes* <Object>
     /// </summary>
-    [DbType("FDEC3463-289B-4980-8E90-32B90E94A9DF", DbObjectType.Element, DbLayer.Terrain)]
+    [DbType("FDEC3463-289B-4980-8E90-32B90E94A9DF", DbObjectType.Element, DbLayer.TerrainModel)]
     public class SecondaryLane2 : Terrain.Terrain
     {
         /// <summary>

@@ -6,7 +6,7 @@ namespace CyleNo.Sdk.Data.DbCore.Road
     /// <summary>
     /// *ObjectCategory* *Attributes* <Object>
     /// </summary>
-    [DbType("25FE54AC-4439-4040-839D-E42391C28A0C", DbObjectType.Element, DbLayer.Terrain)]
+    [DbType("25FE54AC-4439-4040-839D-E42391C28A0C", DbObjectType.Element, DbLayer.TerrainModel)]
     public class SecondaryLane3 : Terrain.Terrain
     {
         /// <summary>

@@ -6,7 +6,7 @@ namespace CyleNo.Sdk.Data.DbCore.Road
     /// <summary>
     /// *ObjectCategory* *Attributes* <Object>
     /// </summary>
-    [DbType("ED314B35-5C22-4492-A5AA-9394BCC6C1D2", DbObjectType.Element, DbLayer.Terrain)]
+    [DbType("ED314B35-5C22-4492-A5AA-9394BCC6C1D2", DbObjectType.Element, DbLayer.TerrainModel)]
     public class ShoulderEdge : Terrain.Terrain
     {
         /// <summary>

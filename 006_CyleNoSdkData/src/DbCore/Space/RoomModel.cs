@@ -6,7 +6,7 @@ namespace CyleNo.Sdk.Data.DbCore.Space
     /// <summary>
     /// Rumppolygon pro Ebene
     /// </summary>
-    [DbType("09E623D4-1E12-4A77-B358-EA1D0B28E4A7", DbObjectType.Element, IfcData.DbLayer.Space_20)]
+    [DbType("09E623D4-1E12-4A77-B358-EA1D0B28E4A7", DbObjectType.Element, IfcData.DbLayer.RoomModel)]
     public class RoomModel : RootElement
     {
         public override string ObjectName => DbObjectList.Objectname(typeof(Room));

@@ -7,7 +7,7 @@ namespace CyleNo.Sdk.Data.DbCore.Steel
   /// <summary>
   /// Extended with Fastener
   /// </summary>
-  [DbType("436B5206-DEAB-402d-8796-EECAA97076AE", DbObjectType.Element, IfcData.DbLayer.Steel_7)]
+  [DbType("436B5206-DEAB-402d-8796-EECAA97076AE", DbObjectType.Element, IfcData.DbLayer.SteelModel)]
   public class Fastener : RootElement
   {
     public override string ObjectName => DbObjectList.Objectname(typeof(Fastener));

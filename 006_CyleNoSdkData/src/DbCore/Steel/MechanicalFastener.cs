@@ -7,7 +7,7 @@ namespace CyleNo.Sdk.Data.DbCore.Steel
     /// <summary>
     /// a bolt
     /// </summary>
-    [DbType("6A132604-BA17-42EE-9F36-67792E089203", DbObjectType.Element, IfcData.DbLayer.Steel_7)]
+    [DbType("6A132604-BA17-42EE-9F36-67792E089203", DbObjectType.Element, IfcData.DbLayer.SteelModel)]
     public class MechanicalFastener : Fastener
     {
         public override string ObjectName => DbObjectList.Objectname(typeof(MechanicalFastener));

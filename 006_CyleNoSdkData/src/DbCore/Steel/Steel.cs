@@ -6,7 +6,7 @@ namespace CyleNo.Sdk.Data.DbCore.Steel
     /// <summary>
     /// Generic steel member on the steel layer; key and name come from its registration.
     /// </summary>
-    [DbType("D625CE34-B38C-4c97-B663-3E4F26E301C8", DbObjectType.Element, IfcData.DbLayer.Steel_7)]
+    [DbType("D625CE34-B38C-4c97-B663-3E4F26E301C8", DbObjectType.Element, IfcData.DbLayer.SteelModel)]
     public class Steel : RootElement
     {
         public override string ObjectName => DbObjectList.Objectname(typeof(Steel));

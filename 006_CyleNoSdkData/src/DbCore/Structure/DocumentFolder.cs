@@ -6,7 +6,7 @@ namespace CyleNo.Sdk.Data.DbCore.Structure
     /// Document folder within the structure layer; key and display name come from this class's
     /// registration.
     /// </summary>
-    [DbType("7717D519-B820-4D3A-88A9-C8AE8BB30791", DbObjectType.Structure, IfcData.DbLayer.Structure_22)]
+    [DbType("7717D519-B820-4D3A-88A9-C8AE8BB30791", DbObjectType.Structure, IfcData.DbLayer.StructureElementModel)]
     public class DocumentFolder : Structure
     {
         public override string ObjectName => DbObjectList.Objectname(typeof(DocumentFolder));

@@ -8,7 +8,7 @@ namespace CyleNo.Sdk.Data.DbCore.Structure
     /// Plan kind derived from topology; extra data is stored in the Content group under fixed
     /// attribute Guids.
     /// </summary>
-    [DbType("B44F0909-C4D2-426E-B2CB-30C9FE33274C", DbObjectType.Plan, IfcData.DbLayer._None)]
+    [DbType("B44F0909-C4D2-426E-B2CB-30C9FE33274C", DbObjectType.Plan, IfcData.DbLayer.Unknown)]
     public class Layout : Topology
     {
         /// <summary>
@@ -68,7 +68,7 @@ namespace CyleNo.Sdk.Data.DbCore.Structure
     /// <summary>
     /// Layout variant with its own type id that keeps all Layout properties.
     /// </summary>
-    [DbType("6F285C0F-0995-485B-B9F1-F438B9FAD6CE", DbObjectType.Plan, IfcData.DbLayer._None)]
+    [DbType("6F285C0F-0995-485B-B9F1-F438B9FAD6CE", DbObjectType.Plan, IfcData.DbLayer.Unknown)]
     public class DormerioLayout : Layout
     {
         public override Guid Elementtyp => DbObjectList.GetKey(typeof(DormerioLayout));

@@ -6,7 +6,7 @@ namespace CyleNo.Sdk.Data.DbCore.Structure
     /// Model folder within the structure layer; key and display name come from this class's
     /// registration.
     /// </summary>
-    [DbType("A9CF37CB-F2DC-4658-8E2A-C7B7BCD975BF", DbObjectType.Structure, IfcData.DbLayer.Structure_22)]
+    [DbType("A9CF37CB-F2DC-4658-8E2A-C7B7BCD975BF", DbObjectType.Structure, IfcData.DbLayer.StructureElementModel)]
     public class ModelStructure : Structure
     {
         public override string ObjectName => DbObjectList.Objectname(typeof(ModelStructure));

@@ -7,7 +7,7 @@ namespace CyleNo.Sdk.Data.DbCore.Structure
     /// <summary>
     /// Projekt - Element>DbTypes 
     /// </summary>
-    [DbType("8D27AE6D-3C9A-4201-8A4D-BF0225861788", DbObjectType.Project, IfcData.DbLayer._None)]
+    [DbType("8D27AE6D-3C9A-4201-8A4D-BF0225861788", DbObjectType.Project, IfcData.DbLayer.Unknown)]
     public class Project : DtObject
     {
         public override string ObjectName => DbObjectList.Objectname(typeof(Project));

@@ -6,7 +6,7 @@ namespace CyleNo.Sdk.Data.DbCore.Structure
     /// Manual schedule folder within the structure layer, registered under an id separate from the
     /// plain schedule.
     /// </summary>
-    [DbType("91920082-0DCB-4452-93BB-D6DEDDDCE4B0", DbObjectType.Structure, IfcData.DbLayer.Structure_22)]
+    [DbType("91920082-0DCB-4452-93BB-D6DEDDDCE4B0", DbObjectType.Structure, IfcData.DbLayer.StructureElementModel)]
     public class ScheduleManual : Structure
     {
         public override string ObjectName => DbObjectList.Objectname(typeof(ScheduleManual));

@@ -6,7 +6,7 @@ namespace CyleNo.Sdk.Data.DbCore.Structure
     /// Slide show folder within the structure layer; key and display name are looked up by this
     /// class type.
     /// </summary>
-    [DbType("A5A1C4BB-5AE6-46CB-A011-72C5EC19BD58", DbObjectType.Structure, IfcData.DbLayer.Structure_22)]
+    [DbType("A5A1C4BB-5AE6-46CB-A011-72C5EC19BD58", DbObjectType.Structure, IfcData.DbLayer.StructureElementModel)]
     public class SlideShowsStructure : Structure
     {
         public override string ObjectName => DbObjectList.Objectname(typeof(SlideShowsStructure));

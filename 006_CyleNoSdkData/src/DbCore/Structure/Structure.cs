@@ -8,7 +8,7 @@ namespace CyleNo.Sdk.Data.DbCore.Structure
   /// <summary>
   /// Base folder kind for the structure layer; the other folder kinds above derive from it.
   /// </summary>
-  [DbType("F3E9D506-2F73-49F1-8DCB-2932808D1466", DbObjectType.Structure, IfcData.DbLayer.Structure_22)]
+  [DbType("F3E9D506-2F73-49F1-8DCB-2932808D1466", DbObjectType.Structure, IfcData.DbLayer.StructureElementModel)]
   public class Structure : DtObject
   {
     public override string ObjectName => DbObjectList.Objectname(typeof(Structure));

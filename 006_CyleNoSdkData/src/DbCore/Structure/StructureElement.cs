@@ -7,7 +7,7 @@ namespace CyleNo.Sdk.Data.DbCore.Structure
     /// Entry inside a structure, not tied to any layer; its element type is the empty Guid rather
     /// than a registry key.
     /// </summary>
-    [DbType("00000000-0000-0000-0000-000000000000", DbObjectType.StructureElement, IfcData.DbLayer._None)]
+    [DbType("00000000-0000-0000-0000-000000000000", DbObjectType.StructureElement, IfcData.DbLayer.Unknown)]
     public class StructureElement : DtObject
     {
         public override string ObjectName => DbObjectList.Objectname(typeof(StructureElement));

@@ -8,7 +8,7 @@ namespace CyleNo.Sdk.Data.DbCore.Structure
     /// <summary>
     /// Topologie - Element in der Plan-Struktur (Projektstruktur)
     /// </summary>
-    [DbType("699C3FEB-D9FA-4C3A-A91A-E1615A843D76", DbObjectType.Project, IfcData.DbLayer._None)]
+    [DbType("699C3FEB-D9FA-4C3A-A91A-E1615A843D76", DbObjectType.Project, IfcData.DbLayer.Unknown)]
     public class Topology : DtObject
     {
         public override string ObjectName => DbObjectList.Objectname(typeof(Topology));

@@ -6,7 +6,7 @@ namespace CyleNo.Sdk.Data.DbCore.Structure
     /// <summary>
     /// Planobjekt
     /// </summary>
-    [DbType("D72696E0-6F5E-4883-A54D-F36CCB3B5F3B", DbObjectType.Project, IfcData.DbLayer._None)]
+    [DbType("D72696E0-6F5E-4883-A54D-F36CCB3B5F3B", DbObjectType.Project, IfcData.DbLayer.Unknown)]
     public class TopologyItem : Topology
     {
         public override Guid Elementtyp => DbObjectList.GetKey(typeof(TopologyItem));

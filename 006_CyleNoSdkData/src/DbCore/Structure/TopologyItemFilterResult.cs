@@ -6,7 +6,7 @@ namespace CyleNo.Sdk.Data.DbCore.Structure
     /// Structure kind holding topology item filter results; key and name are looked up by this
     /// class type.
     /// </summary>
-    [DbType("AE6D0D55-FB2E-4B46-ABCE-1FA99B8B4927", DbObjectType.Structure, IfcData.DbLayer.Structure_22)]
+    [DbType("AE6D0D55-FB2E-4B46-ABCE-1FA99B8B4927", DbObjectType.Structure, IfcData.DbLayer.StructureElementModel)]
     public class TopologyItemFilterResult : Structure
     {
         public override string ObjectName => DbObjectList.Objectname(typeof(TopologyItemFilterResult));

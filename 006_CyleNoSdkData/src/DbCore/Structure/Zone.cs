@@ -8,7 +8,7 @@ namespace CyleNo.Sdk.Data.DbCore.Structure
     /// <summary>
     /// Zone - Topol>DbObjectType
     /// </summary>
-    [DbType("29D5FA73-256B-432C-A1D2-CF9AD9A40521", DbObjectType.Project, IfcData.DbLayer.Space_20)]
+    [DbType("29D5FA73-256B-432C-A1D2-CF9AD9A40521", DbObjectType.Project, IfcData.DbLayer.RoomModel)]
     public class Zone : Topology
     {
         public override string ObjectName => DbObjectList.Objectname(typeof(Zone));

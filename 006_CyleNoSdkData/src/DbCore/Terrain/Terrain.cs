@@ -10,7 +10,7 @@ namespace CyleNo.Sdk.Data.DbCore.Terrain
     /// Terrain model kind on the terrain layer, keyed by its own type id, which must stay distinct
     /// from the element's.
     /// </summary>
-    [DbType("615F5CC1-4E82-4A3A-9AC9-27C70EEF85DC", DbObjectType.Element, IfcData.DbLayer.Terrain_16)]
+    [DbType("615F5CC1-4E82-4A3A-9AC9-27C70EEF85DC", DbObjectType.Element, IfcData.DbLayer.TerrainModel)]
     public class Terrain : RootElement
     {
         public override string ObjectName => DbObjectList.Objectname(typeof(Terrain));

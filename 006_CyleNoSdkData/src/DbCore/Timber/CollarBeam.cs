@@ -10,7 +10,7 @@ namespace CyleNo.Sdk.Data.DbCore.Timber
     /// Timber element registered under this key on the Timber layer; the key is what DbObjectList
     /// uses.
     /// </summary>
-    [DbType("0AE1F6DA-B453-47D6-A406-E2FFA477118A",DbObjectType.Element,DbLayer.Timber)]
+    [DbType("0AE1F6DA-B453-47D6-A406-E2FFA477118A",DbObjectType.Element,DbLayer.TimberModel)]
     public class CollarBeam : RootElement
     {       
         public override string ObjectName

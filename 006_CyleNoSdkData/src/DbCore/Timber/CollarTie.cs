@@ -10,7 +10,7 @@ namespace CyleNo.Sdk.Data.DbCore.Timber
     /// Timber element registered under this key on the Timber layer; the key is what DbObjectList
     /// uses.
     /// </summary>
-    [DbType("5D20C3C7-5089-47D3-BCBA-B519B8D579CA",DbObjectType.Element,DbLayer.Timber)]
+    [DbType("5D20C3C7-5089-47D3-BCBA-B519B8D579CA",DbObjectType.Element,DbLayer.TimberModel)]
     public class CollarTie : RootElement
     {
         public override string ObjectName

@@ -9,7 +9,7 @@ namespace CyleNo.Sdk.Data.DbCore.Timber
     /// <summary>
     /// Generic timber element registered under this key on the Timber layer.
     /// </summary>
-    [DbType("06506433-9E10-4B63-A188-2C2715CF09E9",DbObjectType.Element,DbLayer.Timber)]
+    [DbType("06506433-9E10-4B63-A188-2C2715CF09E9",DbObjectType.Element,DbLayer.TimberModel)]
     public class GeneralTimberElement: RootElement
     {
         public override string ObjectName

@@ -10,7 +10,7 @@ namespace CyleNo.Sdk.Data.DbCore.Timber
     /// Timber element registered under this key on the Timber layer; the key is what DbObjectList
     /// uses.
     /// </summary>
-    [DbType("A6AA86E6-BA70-42C7-AB6C-340ED5BF9D19",DbObjectType.Element,DbLayer.Timber)]
+    [DbType("A6AA86E6-BA70-42C7-AB6C-340ED5BF9D19",DbObjectType.Element,DbLayer.TimberModel)]
     public class Header : RootElement
     {
         public override string ObjectName

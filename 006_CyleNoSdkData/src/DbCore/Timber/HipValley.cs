@@ -10,7 +10,7 @@ namespace CyleNo.Sdk.Data.DbCore.Timber
     /// Timber element registered under this key on the Timber layer; the key is what DbObjectList
     /// uses.
     /// </summary>
-    [DbType("B2C5F442-CF18-4DE0-8DD6-D98604007D2F",DbObjectType.Element,DbLayer.Timber)]
+    [DbType("B2C5F442-CF18-4DE0-8DD6-D98604007D2F",DbObjectType.Element,DbLayer.TimberModel)]
     public class HipValley : RootElement
     {
         public override string ObjectName

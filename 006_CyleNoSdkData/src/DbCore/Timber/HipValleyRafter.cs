@@ -10,7 +10,7 @@ namespace CyleNo.Sdk.Data.DbCore.Timber
     /// Timber element registered under this key on the Timber layer; the key is what DbObjectList
     /// uses.
     /// </summary>
-    [DbType("F565D096-A4FA-4549-88F9-1AC3376D7439",DbObjectType.Element,DbLayer.Timber)]
+    [DbType("F565D096-A4FA-4549-88F9-1AC3376D7439",DbObjectType.Element,DbLayer.TimberModel)]
     public class HipValleyRafter : RootElement
     {       
         public override string ObjectName

@@ -10,7 +10,7 @@ namespace CyleNo.Sdk.Data.DbCore.Timber
     /// Timber element registered under this key on the Timber layer; the key is what DbObjectList
     /// uses.
     /// </summary>
-    [DbType("E5CB5ADE-CFB9-4B06-BB78-0AB1FE0233FF",DbObjectType.Element,DbLayer.Timber)]
+    [DbType("E5CB5ADE-CFB9-4B06-BB78-0AB1FE0233FF",DbObjectType.Element,DbLayer.TimberModel)]
     public class Post : RootElement
     {
         public override string ObjectName

@@ -10,7 +10,7 @@ namespace CyleNo.Sdk.Data.DbCore.Timber
     /// Timber element registered under this key on the Timber layer; the key is what DbObjectList
     /// uses.
     /// </summary>
-    [DbType("927A24ED-F400-466A-AED1-AD60F8AC79C9",DbObjectType.Element,DbLayer.Timber)]
+    [DbType("927A24ED-F400-466A-AED1-AD60F8AC79C9",DbObjectType.Element,DbLayer.TimberModel)]
     public class Rafter : RootElement
     {
         public override string ObjectName

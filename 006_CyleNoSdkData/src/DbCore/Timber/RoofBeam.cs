@@ -10,7 +10,7 @@ namespace CyleNo.Sdk.Data.DbCore.Timber
     /// Timber element registered under this key on the Timber layer; the key is what DbObjectList
     /// uses.
     /// </summary>
-    [DbType("3173C8B6-7878-4007-A713-AC7CEF1ED539",DbObjectType.Element,DbLayer.Timber)]
+    [DbType("3173C8B6-7878-4007-A713-AC7CEF1ED539",DbObjectType.Element,DbLayer.TimberModel)]
     public class RoofBeam : RootElement
     {
         public override string ObjectName

@@ -10,7 +10,7 @@ namespace CyleNo.Sdk.Data.DbCore.Timber
     /// Timber element registered under this key on the Timber layer; the key is what DbObjectList
     /// uses.
     /// </summary>
-    [DbType("2ECF580B-AD08-45ED-A0B2-4B04BD294535",DbObjectType.Element, DbLayer.Timber)]
+    [DbType("2ECF580B-AD08-45ED-A0B2-4B04BD294535",DbObjectType.Element, DbLayer.TimberModel)]
     public class SupportingPurlin : RootElement
     {
         public override string ObjectName

@@ -10,7 +10,7 @@ namespace CyleNo.Sdk.Data.DbCore.Timber
     /// Timber element registered under this key on the Timber layer; the key is what DbObjectList
     /// uses.
     /// </summary>
-    [DbType("1E36F9F9-5D1F-4BF7-813F-1523B6C2D99E",DbObjectType.Element,DbLayer.Timber)]
+    [DbType("1E36F9F9-5D1F-4BF7-813F-1523B6C2D99E",DbObjectType.Element,DbLayer.TimberModel)]
     public class Timber : RootElement
     {
         public override string ObjectName

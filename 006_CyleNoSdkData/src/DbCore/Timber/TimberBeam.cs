@@ -10,7 +10,7 @@ namespace CyleNo.Sdk.Data.DbCore.Timber
     /// Timber element registered under this key on the Timber layer; the key is what DbObjectList
     /// uses.
     /// </summary>
-    [DbType("4FB5D11A-E3E6-44B7-B707-4BB22B63A29A",DbObjectType.Element,DbLayer.Timber)]
+    [DbType("4FB5D11A-E3E6-44B7-B707-4BB22B63A29A",DbObjectType.Element,DbLayer.TimberModel)]
     public class TimberBeam : RootElement
     {
         public override string ObjectName

@@ -10,7 +10,7 @@ namespace CyleNo.Sdk.Data.DbCore.Timber
     /// Unlike the other timber types, this one is registered on the Architecture layer, so LayerId
     /// differs.
     /// </summary>
-    [DbType("63B069D2-81DF-4418-91DE-8A954FA12924",DbObjectType.Element,DbLayer.Architecture)]
+    [DbType("63B069D2-81DF-4418-91DE-8A954FA12924",DbObjectType.Element,DbLayer.BuildingModel)]
     public class TimberObject : RootElement
     {
         public override string ObjectName

@@ -8,7 +8,7 @@ namespace CyleNo.Sdk.Data.DbCore.Workflow
     /// <summary>
     /// Workflow types carry an all-zero DbType key and the layer None.
     /// </summary>
-    [DbType("00000000-0000-0000-0000-000000000000",DbObjectType.Workflow,DbLayer.None)]
+    [DbType("00000000-0000-0000-0000-000000000000",DbObjectType.Workflow,DbLayer.Unknown)]
     public class Workflow : DtObject
     {
         public override string ObjectName
@@ -32,7 +32,7 @@ namespace CyleNo.Sdk.Data.DbCore.Workflow
         }
     }
 
-    [DbType("00000000-0000-0000-0000-000000000000", DbObjectType.WorkFlowStep, DbLayer.None)]
+    [DbType("00000000-0000-0000-0000-000000000000", DbObjectType.WorkFlowStep, DbLayer.Unknown)]
     public class WorkFlowStep : DtObject
     {
         public override string ObjectName
@@ -55,7 +55,7 @@ namespace CyleNo.Sdk.Data.DbCore.Workflow
         }
     }
 
-    [DbType("00000000-0000-0000-0000-000000000000", DbObjectType.WorkflowTemplate, DbLayer.None)]
+    [DbType("00000000-0000-0000-0000-000000000000", DbObjectType.WorkflowTemplate, DbLayer.Unknown)]
     public class WorkflowTemplate : DtObject
     {
         public override string ObjectName
@@ -78,7 +78,7 @@ namespace CyleNo.Sdk.Data.DbCore.Workflow
         }
     }
 
-    [DbType("00000000-0000-0000-0000-000000000000", DbObjectType.WorkFlowTemplateStep, DbLayer.None)]
+    [DbType("00000000-0000-0000-0000-000000000000", DbObjectType.WorkFlowTemplateStep, DbLayer.Unknown)]
     public class WorkFlowTemplateStep : DtObject
     {
         public override string ObjectName
