@@ -11,7 +11,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Input;
-using Allplan.Oidc.HttpHandler;
+using Dormerio.Oidc.HttpHandler;
 using CyleNo.Client.Integration.Login;
 using CyleNo.Sdk.Api;
 using CyleNo.Sdk.Data.TenantDto;

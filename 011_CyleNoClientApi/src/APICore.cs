@@ -1,4 +1,5 @@
 using CyleNo.Sdk.Api;
+using System;
 using System.IO;
 
 namespace CyleNo.Client.Api
@@ -12,6 +13,6 @@ namespace CyleNo.Client.Api
         /// <summary>
         /// Passes no output writer and turns the base constructor's flag off.
         /// </summary>
-        public APICore() : base((TextWriter)null, false) { }
+        public APICore() : base(Guid.Empty, (TextWriter)null, false) { }
     }
 }

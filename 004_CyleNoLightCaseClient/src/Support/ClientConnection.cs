@@ -3,8 +3,8 @@ using System.Net;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Threading.Tasks;
-using Allplan.Oidc.Common;
-using Allplan.Oidc.HttpHandler;
+using Dormerio.Oidc.Common;
+using Dormerio.Oidc.HttpHandler;
 
 namespace CyleNo.LightCaseClient.Support
 {

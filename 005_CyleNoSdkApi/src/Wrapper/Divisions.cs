@@ -191,7 +191,7 @@ namespace CyleNo.Sdk.Api.Wrapper
                 var model = TeamSession.GetDivision(divisionId);
                 // Rejects models that are not Ifc or have no Url before downloading; the thrown
                 // exception is logged and null is returned.
-                if (model.InputType != ImportType.IFC || string.IsNullOrEmpty(model.Url))
+                if (model.InputType != ImportType.IFC_IMPORT || string.IsNullOrEmpty(model.Url))
                     throw new Exception("Model contains no Ifc file");
                 //Download Ifc File    
                 byte[] modelData = TeamSession.DownloadData("divisions", divisionId);

@@ -49,3 +49,31 @@ namespace CyleNo.Sdk.Data.Authentication
         }
     }
 }
+
+namespace CyleNo.Sdk.Data.Authentication
+{
+    /// <summary>
+    /// What the current access token says: whose it is, for which application and audience, and
+    /// for how many more seconds.
+    /// </summary>
+    public class TokenInfoResponse
+    {
+        [JsonProperty("userId")]
+        public string UserId { get; set; }
+
+        [JsonProperty("applicationName")]
+        public string ApplicationName { get; set; }
+
+        [JsonProperty("audience")]
+        public string Audience { get; set; }
+
+        [JsonProperty("expiresIn")]
+        public long ExpiresIn { get; set; }
+    }
+
+    public class AuthenticationCrossTokenResponse
+    {
+        [JsonProperty("crossToken")]
+        public string CrossToken { get; set; }
+    }
+}
