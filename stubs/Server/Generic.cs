@@ -78,20 +78,34 @@ namespace CyleNo.StandIn
                 {
                     case "GET": return item == null ? Results.NotFound() : Json(item.Json);
                     case "HEAD": return item == null ? Results.NotFound() : Results.Ok();
-                    case "DELETE": return r.Store.Remove(item) ? Results.Ok() : Results.NotFound();
+                    case "DELETE":
+                        var removed = r.Store.Remove(item);
+                        removed.ForEach(gone => Notify(r, "deleted", gone));
+                        return removed.Count > 0 ? Results.Ok() : Results.NotFound();
                     case "PUT":
                         var (json, data) = await Body(r);
                         if (item == null) item = r.Store.Create(r.Scope, r.Resource, ParentOf(json, null), Keep(json, r.Id.Value), data);
-                        else r.Store.Update(item, data != null ? item.Json : json, data);
+                        else if (data != null) r.Store.Update(item, Merge(item.Json, new JsonObject { ["size"] = data.Length }), data);
+                        else r.Store.Update(item, json);
+                        Notify(r, "changed", item);
                         return Json(item.Json);
                     case "PATCH":
                         if (item == null) return Results.NotFound();
                         r.Store.Update(item, Merge(item.Json.DeepClone().AsObject(), (await Body(r)).json));
+                        Notify(r, "changed", item);
                         return Results.Ok();
                 }
                 return Results.StatusCode((int)HttpStatusCode.MethodNotAllowed);
             }
 
+            return await Below(r, item);
+        }
+
+        /// <summary>
+        /// {resource}/{id}/download and {resource}/{id}/{child}.
+        /// </summary>
+        private static async Task<IResult> Below(Request r, Item item)
+        {
             if (item == null) return Results.NotFound();
             if (r.Sub.Length == 1 && r.Sub[0] == "download")
                 return item.Data == null ? Results.NotFound() : Results.Bytes(item.Data, "application/octet-stream");
@@ -108,7 +122,19 @@ namespace CyleNo.StandIn
         {
             var (json, data) = await Body(r);
             if (json == null) return Results.BadRequest();
-            return Json(r.Store.Create(r.Scope, resource, ParentOf(json, parent), json, data).Json);
+            var item = r.Store.Create(r.Scope, resource, ParentOf(json, parent), json, data);
+            Notify(r, "created", item);
+            return Json(item.Json);
+        }
+
+        /// <summary>
+        /// Tells listeners of a change, with the user, client and application of the token.
+        /// </summary>
+        private static void Notify(Request r, string kind, Item item, List<Guid> objectIds = null)
+        {
+            var payload = (JsonObject)r.Context.Items["payload"];
+            Guid? Claim(string name) => Guid.TryParse((string)payload[name], out var id) ? id : (Guid?)null;
+            r.State.Notify(new Change { Kind = kind, Item = item, UserId = CurrentUser(r.Context).Id, ClientId = Claim("cylenoCid"), ApplicationId = Claim("cylenoAid"), ObjectIds = objectIds });
         }
 
         private static Guid? ParentOf(JsonObject json, Guid? parent)
@@ -180,6 +206,9 @@ namespace CyleNo.StandIn
             var json = items.Select(i => i.Json);
             foreach (var field in FilterFields.Where(f => r.Query(f) != null))
                 json = json.Where(j => Matches(j, field, r.Query(field)));
+            var attachmentTypes = r.Context.Request.Query["attachmentType"];
+            if (attachmentTypes.Count > 0)
+                json = json.Where(j => attachmentTypes.Contains((string)j["type"]));
             var filter = r.Query("filter");
             if (filter != null)
             {
@@ -194,7 +223,11 @@ namespace CyleNo.StandIn
         private static bool Matches(JsonObject json, string field, string value)
         {
             var key = json.Select(p => p.Key).FirstOrDefault(k => string.Equals(k, field, StringComparison.OrdinalIgnoreCase));
-            return key != null && string.Equals(json[key]?.ToString(), value, StringComparison.OrdinalIgnoreCase);
+            var stored = json[key ?? ""]?.ToString();
+            // A model's import type may be stored by number.
+            if (string.Equals(field, "inputtype", StringComparison.OrdinalIgnoreCase) && int.TryParse(stored, out var number) && number >= 0 && number < ImportTypes.Length)
+                stored = ImportTypes[number];
+            return key != null && string.Equals(stored, value, StringComparison.OrdinalIgnoreCase);
         }
 
         /// <summary>

@@ -38,6 +38,19 @@ namespace CyleNo.StandIn
     }
 
     /// <summary>
+    /// A change made through the REST API, with who made it.
+    /// </summary>
+    public class Change
+    {
+        public string Kind { get; set; }
+        public Item Item { get; set; }
+        public Guid UserId { get; set; }
+        public Guid? ClientId { get; set; }
+        public Guid? ApplicationId { get; set; }
+        public List<Guid> ObjectIds { get; set; }
+    }
+
+    /// <summary>
     /// Everything the server knows, in memory.
     /// </summary>
     public class ServerState
@@ -53,6 +66,16 @@ namespace CyleNo.StandIn
         /// rebuilt).
         /// </summary>
         public string SignInUser { get; set; }
+
+        public ConcurrentDictionary<Guid, Change> Locks { get; } = new ConcurrentDictionary<Guid, Change>();
+        public ConcurrentDictionary<(Guid, string), JsonNode> Cache { get; } = new ConcurrentDictionary<(Guid, string), JsonNode>();
+
+        /// <summary>
+        /// Raised after each change that clients may be told of.
+        /// </summary>
+        public event Action<Change> Changed;
+
+        public void Notify(Change change) => Changed?.Invoke(change);
 
         private readonly ConcurrentDictionary<string, ConcurrentDictionary<string, bool>> _subscriptions = new ConcurrentDictionary<string, ConcurrentDictionary<string, bool>>();
 

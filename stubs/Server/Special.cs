@@ -13,11 +13,12 @@ namespace CyleNo.StandIn
         private static Task<IResult> Special(Request r)
         {
             var team = r.State.FindTeam(r.Scope);
-            if (team != null && r.Resource.StartsWith("subscriptions"))
+            if (team == null) return Task.FromResult<IResult>(null);
+            if (r.Resource.StartsWith("subscriptions"))
                 return Task.FromResult(Subscriptions(r, team));
-            if (team != null && r.Resource == "accountsettings")
+            if (r.Resource == "accountsettings")
                 return Task.FromResult(Json(new JsonArray(r.State.Subscriptions(team.Slug).Select(p => (JsonNode)Setting(team, p)).ToArray())));
-            return Task.FromResult<IResult>(null);
+            return TeamCall(r);
         }
 
         /// <summary>

@@ -24,11 +24,6 @@ namespace CyleNo.StandIn
         private readonly ConcurrentDictionary<(string, Guid), Item> _items = new ConcurrentDictionary<(string, Guid), Item>();
 
         /// <summary>
-        /// Raised with "created", "changed" or "deleted" after each change.
-        /// </summary>
-        public event Action<string, Item> Changed;
-
-        /// <summary>
         /// Stores the JSON under its "id", or a new id when it has none.
         /// </summary>
         public Item Create(string scope, string resource, Guid? parent, JsonObject json, byte[] data = null)
@@ -37,7 +32,6 @@ namespace CyleNo.StandIn
             json["id"] = id.ToString();
             var item = new Item { Scope = scope, Resource = resource, Id = id, Parent = parent, Json = json, Data = data };
             _items[(resource, id)] = item;
-            Changed?.Invoke("created", item);
             return item;
         }
 
@@ -58,19 +52,30 @@ namespace CyleNo.StandIn
             json["id"] = item.Id.ToString();
             item.Json = json;
             if (data != null) item.Data = data;
-            Changed?.Invoke("changed", item);
         }
 
         /// <summary>
-        /// Removes the item and everything below it.
+        /// Removes the item and everything below it; returns what was removed.
         /// </summary>
-        public bool Remove(Item item)
+        public List<Item> Remove(Item item)
         {
-            if (item == null || !_items.TryRemove((item.Resource, item.Id), out _)) return false;
+            var removed = new List<Item>();
+            if (item == null || !_items.TryRemove((item.Resource, item.Id), out _)) return removed;
+            removed.Add(item);
             foreach (var child in Children(item.Id).ToList())
-                Remove(child);
-            Changed?.Invoke("deleted", item);
-            return true;
+                removed.AddRange(Remove(child));
+            return removed;
+        }
+
+        /// <summary>
+        /// The item and everything below it, the item first.
+        /// </summary>
+        public List<Item> Subtree(Item item)
+        {
+            var all = new List<Item> { item };
+            foreach (var child in Children(item.Id).Where(c => c.Resource == item.Resource))
+                all.AddRange(Subtree(child));
+            return all;
         }
 
         public IEnumerable<Item> Children(Guid parent) => _items.Values.Where(i => i.Parent == parent);

@@ -63,9 +63,10 @@ namespace CyleNo.Tests.Sdk
         public void Projects()
         {
             var core = _server.SignIn("ben@example.com", "ben-secret");
-            Assert.Equal(3, core.GetProjects().Count);
-            var team = core.Projects.GetShortProjects();
-            Assert.Equal(new[] { "Bridge B12", "School Nord" }, team.Select(p => p.Name).OrderBy(n => n));
+            Assert.Subset(core.GetProjects().Select(p => p.Name).ToHashSet(), new[] { "Bridge B12", "School Nord", "Office Ott" }.ToHashSet());
+            var team = core.Projects.GetShortProjects().Select(p => p.Name).ToList();
+            Assert.Contains("Bridge B12", team);
+            Assert.DoesNotContain("Office Ott", team);
             Assert.Equal("School Nord", core.Projects.GetProject(ServerFixture.SchoolNord).Name);
             Assert.Equal("meier-bau", core.Projects.GetProject(ServerFixture.SchoolNord).TeamSlug);
             Assert.Null(core.Projects.GetProject(Guid.NewGuid()));

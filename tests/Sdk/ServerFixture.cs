@@ -49,6 +49,15 @@ namespace CyleNo.Tests.Sdk
             return core;
         }
 
+        /// <summary>
+        /// A new empty project of the team, made on the server's side (the SDK has no call for it).
+        /// </summary>
+        public Guid NewProject(string team = "meier-bau")
+        {
+            var project = new System.Text.Json.Nodes.JsonObject { ["name"] = "Test " + Guid.NewGuid(), ["teamSlug"] = team };
+            return Server.State.Store.Create(team, "projects", null, project).Id;
+        }
+
         public void Dispose() => Server.StopAsync().GetAwaiter().GetResult();
     }
 
