@@ -151,6 +151,7 @@ namespace CyleNo.StandIn
 
             server.App = builder.Build();
             Routes.Map(server.App, server.State);
+            Hubs.Map(server.App, server.State);
             server.App.Start();
             return server;
         }
