@@ -75,7 +75,7 @@ namespace CyleNo.Client.Integration
         #region Eventhandler
         private void InitEventHandler()
         {
-            EventHandlerCore = new EventHandlerCore();
+            EventHandlerCore = new EventHandlerCoreInteractive();
             EventHandlerCore.TeamChanged += EventHandlerCore_TeamChanged;
             EventHandlerCore.ProjectChanged += EventHandlerCore_ProjectChanged;
             EventHandlerCore.Unauthorized += EventHandlerCore_Unauthorized;
@@ -143,7 +143,7 @@ namespace CyleNo.Client.Integration
             // Setting CurrentTeam to null also calls ApiCore.SetTeam(null).
             CurrentTeam = null;
             CurrentProject = null;
-            SignalRCore?.Disconnect(logout: true);
+            SignalRCore?.Disconnect(closeLogger: true);
             SignalRCore = null;
         }
 
@@ -243,7 +243,7 @@ namespace CyleNo.Client.Integration
         public override async Task<HttpStatusCode> DisconnectAsync(CancellationToken ct)
         {
             // The notification connection is closed before the base logout runs.
-            SignalRCore?.Disconnect(logout: true);
+            SignalRCore?.Disconnect(closeLogger: true);
             SignalRCore = null;
             return await base.DisconnectAsync(ct);
         }

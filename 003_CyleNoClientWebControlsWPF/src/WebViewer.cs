@@ -4,7 +4,6 @@ using System.Windows;
 using System.Windows.Controls;
 using CyleNo.Client.Integration;
 using CyleNo.Client.WebControls.Extensions;
-using CyleNo.Sdk.Data.Core;
 using Microsoft.Web.WebView2.Wpf;
 
 namespace CyleNo.Client.WebControls.WPF

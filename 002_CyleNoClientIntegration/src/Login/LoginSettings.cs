@@ -33,6 +33,18 @@ namespace CyleNo.Client.Integration.Login
 
         public CyleNoEnvironment CyleNoEnvironment { get; set; } = CyleNoEnvironment.CyleNo;
 
+        public string UserName { get; set; }
+
+        /// <summary>
+        /// Held for the login dialog only; it is never written to the settings file.
+        /// </summary>
+        [XmlIgnore]
+        public string Password { get; set; }
+
+        public bool SavePassword { get; set; }
+
+        public bool RememberMe { get; set; }
+
         private readonly TextWriter _logger;
         private readonly string _settingsFileName;
         private readonly AesManaged _aesManaged;
@@ -79,6 +91,7 @@ namespace CyleNo.Client.Integration.Login
             {
                 _aesManaged = null;
             }
+            LoadSettings(applicationId);
         }
 
         public string ServerName
@@ -227,6 +240,9 @@ namespace CyleNo.Client.Integration.Login
                         if (settings != null)
                         {
                             ServerName = settings.ServerName;
+                            UserName = settings.UserName;
+                            SavePassword = settings.SavePassword;
+                            RememberMe = settings.RememberMe;
                             Container = settings.Container;
                             ClientIdArray = settings.ClientIdArray;
                             if (ClientIdArray == null)
@@ -347,6 +363,17 @@ namespace CyleNo.Client.Integration.Login
             {
                 Log($"LoginSettings.SaveSettings: Exception message: {ex.Message}, Stack: {ex.StackTrace}");
             }
+        }
+
+        /// <summary>
+        /// Saves the settings after a sign-in. Remember-me is kept only when the sign-in left a
+        /// remember-me token in the connection's token store, which keeps the token itself.
+        /// </summary>
+        public void SaveSettings(bool savePassword, string rememberMeToken)
+        {
+            SavePassword = savePassword;
+            RememberMe = RememberMe && !string.IsNullOrEmpty(rememberMeToken);
+            SaveSettings();
         }
 
         public static Guid GetClientId()

@@ -2,12 +2,14 @@ using System;
 using System.Diagnostics;
 using System.Linq;
 using System.Net;
+using System.Threading;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Navigation;
+using CyleNo.LightCaseClient;
 using CyleNo.Sdk.Api;
 
 namespace CyleNo.Client.Integration.Login
@@ -245,17 +247,15 @@ namespace CyleNo.Client.Integration.Login
                 //Reset messages to initial state
                 ResetResultLoginFailedMessage();
 
-                if (_integrationBase.ApiCore.Connect(
-                    serverAdr: _loginWindow.LoginSettings.ServerName, 
+                if (_integrationBase.ApiCore.ConnectWithLoginPassword(
+                    serverName: _loginWindow.LoginSettings.ServerName, 
                     login: _loginWindow.LoginSettings.UserName, 
-                    password: PasswordTextBox.Password,
-                    minutes: 0,
-                    clientId: _loginWindow.LoginSettings.ClientId) == HttpStatusCode.OK)
+                    password: PasswordTextBox.Password) == HttpStatusCode.OK)
                 {
                     _integrationBase.ServerName = _loginWindow.LoginSettings.ServerName;
                     // Settings are saved only after a successful connect, and they include the
                     // remember-me token.
-                    _loginWindow.LoginSettings.SaveSettings(_loginWindow.LoginSettings.SavePassword, _integrationBase.ApiCore.RememberMeToken());
+                    _loginWindow.LoginSettings.SaveSettings(_loginWindow.LoginSettings.SavePassword, TaskHelpers.RunSync(() => _integrationBase.ClientConnection.TokenRepository.FetchAsync()).RememberMeToken);
 
                     LoginResult = true;
                 }
@@ -268,15 +268,15 @@ namespace CyleNo.Client.Integration.Login
 
             // Checked even when Connect threw, so an empty token after a failure shows the failure
             // message twice with the same outcome.
-            var accessToken = _integrationBase.ApiCore.AccessToken();
-            if (accessToken == Guid.Empty)
+            var accessToken = _integrationBase.ClientConnection.AuthorizationAccessToken;
+            if (string.IsNullOrEmpty(accessToken))
             {
                 LoginResult = false;
                 ShowResultLoginFailedMessage(LoginResult);
             }
             else
             {
-                var dtoUser = _integrationBase.ApiCore.ValidateToken(accessToken, _loginWindow.LoginSettings.ServerName);
+                var dtoUser = _integrationBase.ApiCore.ValidateToken(_loginWindow.LoginSettings.ServerName);
             _integrationBase.DtoUser = dtoUser;
             }
 
@@ -287,10 +287,10 @@ namespace CyleNo.Client.Integration.Login
 
                 // The session is disconnected so no access token stays active after a rejected
                 // login.
-                if (_integrationBase.ApiCore.AccessToken() != Guid.Empty && !LoginResult)
+                if (!string.IsNullOrEmpty(_integrationBase.ClientConnection.AuthorizationAccessToken) && !LoginResult)
                 {
                     //Disconnect access token if team not existing
-                    _integrationBase.ApiCore.Disconnect();
+                    TaskHelpers.RunSync(() => _integrationBase.ApiCore.DisconnectAsync(CancellationToken.None));
                 }
             }
         }
