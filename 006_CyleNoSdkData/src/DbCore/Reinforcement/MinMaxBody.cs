@@ -10,7 +10,7 @@ namespace CyleNo.Sdk.Data.DbCore.Reinforcement
     public class MinMaxBody : Building.RootElement
     {
         /// <summary>
-        /// This class sits in the Reinforcement namespace but is registered on the Base layer and
+        /// This class sits in the Reinforcement namespace but is registered on the General layer and
         /// derives from RootElement.
         /// </summary>
         public override string ObjectName { get { return DbObjectList.Objectname(typeof(MinMaxBody)); } }
