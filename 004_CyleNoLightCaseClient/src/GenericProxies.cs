@@ -65,7 +65,10 @@ namespace CyleNo.LightCaseClient
             return body == null ? null : new StringContent(JsonConvert.SerializeObject(body), Encoding.UTF8, "application/json");
         }
 
-        private static T Read<T>(HttpResponseMessage response)
+        /// <summary>
+        /// Reads and disposes a response; an empty body gives default(T).
+        /// </summary>
+        public static T Read<T>(HttpResponseMessage response)
         {
             using (response)
             {

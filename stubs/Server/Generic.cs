@@ -181,7 +181,7 @@ namespace CyleNo.StandIn
                 if (r.Id != null) json["relatedId"] = r.Id.ToString();
                 return (json, data);
             }
-            var text = await new StreamReader(request.Body).ReadToEndAsync();
+            var text = await Text(r);
             return (string.IsNullOrWhiteSpace(text) ? new JsonObject() : JsonNode.Parse(text) as JsonObject, null);
         }
 

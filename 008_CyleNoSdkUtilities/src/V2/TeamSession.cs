@@ -128,7 +128,7 @@ namespace CyleNo.Sdk.Utilities.V2
         public byte[] DownloadData(string resource, Guid id, string args = null)
         {
             using (var response = Send(HttpMethod.Get, Query($"{resource}/{id}/download", args), null))
-                return Wait(response.Content.ReadAsByteArrayAsync());
+                return TaskHelpers.RunSync(() => response.Content.ReadAsByteArrayAsync());
         }
 
         public List<DtoRevision> GetRevisions(Guid divisionId) => Get<List<DtoRevision>>($"divisions/{divisionId}/revisions");
@@ -155,7 +155,7 @@ namespace CyleNo.Sdk.Utilities.V2
             try
             {
                 using (var response = Send(HttpMethod.Get, Geometry(objectId, "glb", layerId, $"vertexnormals={vertexNormals}"), null, etag))
-                    return Wait(response.Content.ReadAsByteArrayAsync());
+                    return TaskHelpers.RunSync(() => response.Content.ReadAsByteArrayAsync());
             }
             catch (ConnectionException e) when (e.StatusCode == HttpStatusCode.NotModified)
             {
@@ -168,7 +168,7 @@ namespace CyleNo.Sdk.Utilities.V2
             using (var response = Send(HttpMethod.Get, Geometry(objectId, "glb", layerId, $"vertexnormals={vertexNormals}&chunk={chunk}"), null))
             {
                 totalCount = int.Parse(response.Headers.GetValues("X-Total-Chunks").First());
-                return Wait(response.Content.ReadAsByteArrayAsync());
+                return TaskHelpers.RunSync(() => response.Content.ReadAsByteArrayAsync());
             }
         }
 
@@ -437,11 +437,7 @@ namespace CyleNo.Sdk.Utilities.V2
                 return response.StatusCode;
         }
 
-        private T Read<T>(HttpMethod method, string path, HttpContent content)
-        {
-            using (var response = Send(method, path, content))
-                return JsonConvert.DeserializeObject<T>(Wait(response.Content.ReadAsStringAsync()));
-        }
+        private T Read<T>(HttpMethod method, string path, HttpContent content) => GenericProxies.Read<T>(Send(method, path, content));
 
         private T Upload<T>(HttpMethod method, string path, string fileName, byte[] data, Dictionary<string, string> fields)
         {
@@ -453,8 +449,6 @@ namespace CyleNo.Sdk.Utilities.V2
         }
 
         private static HttpContent Json(object body) => new StringContent(JsonConvert.SerializeObject(body), System.Text.Encoding.UTF8, "application/json");
-
-        private static T Wait<T>(Task<T> task) => task.GetAwaiter().GetResult();
 
         private static void Later<T>(Func<T> call, RestCallBack<T> callBack)
         {
