@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using CyleNo.Sdk.Data.DbCore;
 using CyleNo.Sdk.Data.DbCore.Building;
+using CyleNo.Sdk.Data.Geometry;
 using CyleNo.Sdk.IfcData;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -46,6 +47,34 @@ namespace CyleNo.Tests.Data
             Assert.Equal("Beam", (string)back["type"]);
             Assert.Equal(DbLayerHandler.GetDiscipline(DbLayer.BuildingModel), (Guid)back["layerid"]);
             Assert.Equal(beam.Elementtyp, (Guid)back["elementtyp"]);
+        }
+
+        [Fact]
+        public void ValuesReadFromJsonTakeNewTypedValues()
+        {
+            var json = new JObject
+            {
+                ["type"] = "Beam",
+                ["id"] = Guid.NewGuid(),
+                ["attributes"] = new JObject
+                {
+                    ["element"] = new JObject { ["nr"] = 5 },
+                    ["geometry"] = new JObject { ["mesh"] = new JObject { ["color"] = 1, ["vertices"] = new JArray(0.0, 0.0, 0.0), ["faces"] = new JArray() } }
+                }
+            }.ToString();
+            var beam = (Beam)JsonConvert.DeserializeObject<DtObject>(json);
+
+            beam.Nr = 6;
+            beam.Mesh = new DbGeometry { Color = 7, Vertices = { 1, 2, 3 } };
+
+            Assert.Equal(6, beam.Nr);
+            Assert.Equal(7u, beam.Mesh.Color);
+            var back = JObject.Parse(JsonConvert.SerializeObject(beam))["attributes"];
+            Assert.Equal(6, (int)back["element"]["nr"]);
+            Assert.Equal(7, (int)back["geometry"]["mesh"]["Color"]);
+            Assert.Single(((JObject)back["geometry"]).Properties());
+            // A typed value still refuses another type.
+            Assert.Throws<ArgumentOutOfRangeException>(() => beam.AddProperty("Geometry", "Mesh", "text", true));
         }
 
         [Fact]

@@ -425,7 +425,8 @@ namespace CyleNo.Sdk.Data.TenantDto
 
         /// <summary>
         /// A type change throws ArgumentOutOfRangeException, except a non-empty Guid over a string,
-        /// which is stored as its string form.
+        /// which is stored as its string form, and a value as JSON loading left it (a JToken, or a
+        /// number of another numeric type), which the new value replaces.
         /// </summary>
         private bool ReplaceProperty(object data, string name, object value)
         {
@@ -434,7 +435,8 @@ namespace CyleNo.Sdk.Data.TenantDto
                 return true;
             }
 
-            if (data != null && value != null && data.GetType() != value.GetType())
+            if (data != null && value != null && data.GetType() != value.GetType()
+                && !(data is Newtonsoft.Json.Linq.JToken) && !(IsNumber(data) && IsNumber(value)))
             {
                 if (data is string && value is Guid && (Guid)value != Guid.Empty)
                 {
@@ -449,6 +451,11 @@ namespace CyleNo.Sdk.Data.TenantDto
 
             this[name] = value;
             return true;
+        }
+
+        private static bool IsNumber(object value)
+        {
+            return value is sbyte or byte or short or ushort or int or uint or long or ulong or float or double or decimal;
         }
 
         /// <summary>
