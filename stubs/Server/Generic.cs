@@ -21,6 +21,10 @@ namespace CyleNo.StandIn
         private static readonly Dictionary<string, string> ChildResources = new Dictionary<string, string> { ["items"] = "catalogitems" };
         private static readonly string[] ParentFields = { "parent", "catalogId", "projectId", "issueId", "relatedId" };
         private static readonly string[] FilterFields = { "type", "layerid", "inputtype", "inputid" };
+        /// <summary>
+        /// The resources outside the teams that the SDK calls (besides "content").
+        /// </summary>
+        private static readonly string[] GlobalResources = { "catalogs", "catalogitems", "norms", "countries" };
 
         private class Request
         {
@@ -51,6 +55,7 @@ namespace CyleNo.StandIn
                 r.Scope = "content";
                 segments = segments.Skip(1).ToArray();
             }
+            else if (!GlobalResources.Contains(segments.FirstOrDefault())) return Results.NotFound();
 
             var i = 0;
             while (i < segments.Length && !Guid.TryParse(segments[i], out _)) i++;
@@ -84,6 +89,7 @@ namespace CyleNo.StandIn
                         return removed.Count > 0 ? Results.Ok() : Results.NotFound();
                     case "PUT":
                         var (json, data) = await Body(r);
+                        if (item == null && data != null) return Results.NotFound();
                         if (item == null) item = r.Store.Create(r.Scope, r.Resource, ParentOf(json, null), Keep(json, r.Id.Value), data);
                         else if (data != null) r.Store.Update(item, Merge(item.Json, new JsonObject { ["size"] = data.Length }), data);
                         else r.Store.Update(item, json);

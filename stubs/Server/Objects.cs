@@ -18,6 +18,7 @@ namespace CyleNo.StandIn
         private const int GlbChunkSize = 1024;
         private static readonly string[] ImportTypes = { "UNKNOWN", "IFC_IMPORT", "SKP_IMPORT", "DORMERIO_IMPORT", "REVIT_IMPORT", "LANDXML_IMPORT", "GLB_IMPORT" };
         private static readonly string[] NotEditable = { "id", "shortId", "projectId", "author", "createdAt" };
+        private static readonly (string Field, string Resource)[] IssueCounters = { ("commentsCount", "comments"), ("pinsCount", "pins"), ("attachmentsCount", "attachments"), ("hyperlinksCount", "hyperlinks") };
 
         private static async Task<IResult> TeamCall(Request r)
         {
@@ -47,13 +48,35 @@ namespace CyleNo.StandIn
                     return await AttributeValues(r, r.Id.Value, r.Sub[1]);
                 case "projects" when r.Id != null && sub == "issues" && r.Method == "POST":
                     if (r.Store.Get(r.Scope, "projects", r.Id.Value) == null) return Results.NotFound();
-                    var posted = r.Store.Create(r.Scope, "issues", r.Id, (await Body(r)).json);
+                    var body = (await Body(r)).json;
+                    body["projectId"] = r.Id.ToString();
+                    body["author"] = UserJson(CurrentUser(r.Context));
+                    body["createdAt"] = DateTime.UtcNow.ToString("o");
+                    body["shortId"] = Next(r.Store.List(r.Scope, "issues", r.Id), "shortId");
+                    var posted = r.Store.Create(r.Scope, "issues", r.Id, body);
                     Notify(r, "created", posted);
                     Report(r, null, posted);
                     return Json(posted.Json);
+                case "issues" when r.Id != null && r.Sub.Length == 0 && get:
+                    var read = r.Store.Get(r.Scope, "issues", r.Id.Value);
+                    if (read == null) return Results.NotFound();
+                    var counted = read.Json.DeepClone().AsObject();
+                    foreach (var (field, child) in IssueCounters) counted[field] = r.Store.List(r.Scope, child, read.Id).Count();
+                    return Json(counted);
                 case "issues" when r.Id != null && r.Sub.Length == 0 && r.Method == "PUT":
-                    var before = r.Store.Get(r.Scope, "issues", r.Id.Value)?.Json.DeepClone().AsObject();
-                    var result = await Regular(r);
+                    // A put changes the editable fields it carries (whatever their case) and keeps the rest.
+                    var stored = r.Store.Get(r.Scope, "issues", r.Id.Value);
+                    var before = stored?.Json.DeepClone().AsObject();
+                    var result = stored == null ? await Regular(r) : null;
+                    if (stored != null)
+                    {
+                        var changed = stored.Json.DeepClone().AsObject();
+                        foreach (var field in (await Body(r)).json.Where(p => !NotEditable.Contains(p.Key, StringComparer.OrdinalIgnoreCase)))
+                            changed[changed.Select(p => p.Key).FirstOrDefault(k => k.Equals(field.Key, StringComparison.OrdinalIgnoreCase)) ?? field.Key] = field.Value?.DeepClone();
+                        r.Store.Update(stored, changed);
+                        Notify(r, "changed", stored);
+                        result = Json(stored.Json);
+                    }
                     Report(r, before, r.Store.Get(r.Scope, "issues", r.Id.Value));
                     return result;
                 case "issues" when r.Id != null && sub == "editableproperties":
@@ -62,6 +85,16 @@ namespace CyleNo.StandIn
                 case "structures" when r.Id != null && sub == "topology":
                     var structure = r.Store.Get(r.Scope, "structures", r.Id.Value);
                     return structure == null ? Results.NotFound() : Json(Tree(r, structure, s => s.Json.DeepClone().AsObject()));
+                case "divisions" when r.Id != null && sub == "revisions" && r.Method == "POST":
+                    if (r.Store.Get(r.Scope, "divisions", r.Id.Value) == null) return Results.NotFound();
+                    var revision = (await Body(r)).json;
+                    revision["divisionId"] = r.Id.ToString();
+                    revision["revisionNr"] = Next(r.Store.List(r.Scope, "revisions", r.Id), "revisionNr");
+                    revision["created"] = DateTime.UtcNow.ToString("o");
+                    revision["createdby"] = UserJson(CurrentUser(r.Context));
+                    var numbered = r.Store.Create(r.Scope, "revisions", r.Id, revision);
+                    Notify(r, "created", numbered);
+                    return Json(numbered.Json);
                 case "divisions" when r.Id != null && sub == "model" && r.Method == "POST":
                     return await UploadModel(r, r.Store.Get(r.Scope, "divisions", r.Id.Value));
                 case "elementtypes" when r.Id != null && sub == "propertysets" && get:
@@ -82,6 +115,8 @@ namespace CyleNo.StandIn
             if (sub == "attachments")
                 return await Below(r, r.Store.Find(r.Id.Value) is Item any && any.Scope == r.Scope ? any : null);
             if (sub == null) return null;
+            var hide = r.Query("hideElements") == "True" || r.Query("hideElements") == "true";
+            if (obj == null && sub == "topology") return ModelTopology(r, hide);
             if (obj == null) return Results.NotFound();
             switch (sub)
             {
@@ -121,10 +156,34 @@ namespace CyleNo.StandIn
                     var value = Attribute(obj.Json, sub == "ifcid" ? "ifcgloballyuniqueid" : "dormerioid");
                     return value == null ? Results.NotFound() : Json(value.DeepClone());
                 case "topology":
-                    var hide = r.Query("hideElements") == "True" || r.Query("hideElements") == "true";
-                    return Json(Tree(r, obj, o => new JsonObject { ["id"] = o.Id.ToString(), ["parent"] = o.Parent?.ToString(), ["name"] = (string)Attribute(o.Json, "name") ?? (string)o.Json["name"], ["type"] = o.Json["type"]?.DeepClone(), ["layerid"] = o.Json["layerid"]?.DeepClone() }, hide));
+                    return Json(Tree(r, obj, TopologyNode, hide));
             }
             return Results.NotFound();
+        }
+
+        private static JsonObject TopologyNode(Item o) => new JsonObject { ["id"] = o.Id.ToString(), ["parent"] = o.Parent?.ToString(), ["name"] = (string)Attribute(o.Json, "name") ?? (string)o.Json["name"], ["type"] = o.Json["type"]?.DeepClone(), ["layerid"] = o.Json["layerid"]?.DeepClone() };
+
+        /// <summary>
+        /// The topology of a project (the objects below it) or of a model (the objects whose
+        /// Element.DivisionID names it, with what lies below them).
+        /// </summary>
+        private static IResult ModelTopology(Request r, bool hide)
+        {
+            var project = r.Store.Get(r.Scope, "projects", r.Id.Value);
+            var model = project == null ? r.Store.Get(r.Scope, "divisions", r.Id.Value) : null;
+            if (project == null && model == null) return Results.NotFound();
+            bool InModel(Item o) => string.Equals((string)Attribute(o.Json, "divisionid"), r.Id.ToString(), StringComparison.OrdinalIgnoreCase);
+            var roots = project != null
+                ? r.Store.List(r.Scope, "objects", project.Id)
+                : r.Store.List(r.Scope, "objects").Where(o => InModel(o) && !(o.Parent is Guid parent && r.Store.Get(r.Scope, "objects", parent) is Item up && InModel(up)));
+            var container = project ?? model;
+            return Json(new JsonObject
+            {
+                ["id"] = container.Id.ToString(),
+                ["name"] = container.Json["name"]?.DeepClone(),
+                ["type"] = project != null ? "Project" : "Division",
+                ["children"] = new JsonArray(roots.Where(o => !hide || r.Store.Children(o.Id).Any()).Select(o => (JsonNode)Tree(r, o, TopologyNode, hide)).ToArray())
+            });
         }
 
         /// <summary>
@@ -291,7 +350,7 @@ namespace CyleNo.StandIn
             r.Store.Create(r.Scope, "reports", issue.Id, new JsonObject
             {
                 ["created"] = DateTimeOffset.UtcNow.ToString("o"),
-                ["user"] = new JsonObject { ["id"] = user.Id.ToString(), ["email"] = user.Email, ["name"] = user.Name },
+                ["user"] = UserJson(user),
                 ["reports"] = new JsonArray(changed.Select(p => (JsonNode)new JsonObject { ["property"] = p.Key, ["value"] = p.Value?.ToString() }).ToArray())
             });
         }
@@ -325,10 +384,19 @@ namespace CyleNo.StandIn
             else if (s["structure"]?["nodes"] is JsonArray nodes) ids = nodes.Select(e => (string)e);
             else if (s["filter"]?["filters"] is JsonObject filters && Guid.TryParse((string)s["projectId"], out var project))
                 ids = ObjectsOf(r, project).Where(o => filters.All(f => Matches(o.Json, f.Key, (string)f.Value))).Select(o => o.Id.ToString());
-            else ids = (s["topology"]?["objects"] as JsonArray)?.Select(e => (string)(e as JsonObject)?["id"] ?? (string)e) ?? Enumerable.Empty<string>();
+            else if (s["topology"]?["objects"] is JsonObject scene)
+                ids = ((scene["selected"] as JsonArray)?.Count > 0 ? scene["selected"] : scene["visible"])?.AsArray().Select(e => (string)e) ?? Enumerable.Empty<string>();
+            else ids = Enumerable.Empty<string>();
             if ((bool?)s["singleUse"] == true) r.Store.Remove(selection);
             return Json(new JsonArray(ids.Select(id => (JsonNode)id).ToArray()));
         }
+
+        private static JsonObject UserJson(User user) => new JsonObject { ["id"] = user.Id.ToString(), ["email"] = user.Email, ["name"] = user.Name };
+
+        /// <summary>
+        /// The next running number of a field over the items (1 for the first).
+        /// </summary>
+        private static int Next(IEnumerable<Item> items, string field) => items.Select(i => (int?)i.Json[field] ?? 0).DefaultIfEmpty().Max() + 1;
 
         private static Task<string> Text(Request r) => new System.IO.StreamReader(r.Context.Request.Body).ReadToEndAsync();
     }

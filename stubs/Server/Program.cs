@@ -1,7 +1,8 @@
 // Stand-in for the CyleNo cloud service, which cannot be had here. A small in-memory server for
 // trying the SDK: sign-in (token, authorize, revocation), user and teams, and a generic store for
-// the regular REST resources. Initial users, teams and projects come from a seed file; everything
-// else is what clients send. Start: dotnet run --project stubs/Server -- --urls http://127.0.0.1:5080 --seed stubs/Server/seed.json
+// the regular REST resources. Initial users, teams, projects and element types (with their
+// property sets) come from a seed file; everything else is what clients send.
+// Start: dotnet run --project stubs/Server -- --urls http://127.0.0.1:5080 --seed stubs/Server/seed.json
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -113,6 +114,17 @@ namespace CyleNo.StandIn
                 project["teamName"] = team.Name;
                 project["teamId"] = team.Id.ToString();
                 Store.Create(team.Slug, "projects", null, project);
+            }
+            foreach (var e in seed["elementTypes"]?.AsArray() ?? new JsonArray())
+            {
+                var elementType = e.DeepClone().AsObject();
+                var team = FindTeam((string)elementType["team"]);
+                var propertySets = elementType["propertySets"]?.AsArray() ?? new JsonArray();
+                elementType.Remove("team");
+                elementType.Remove("propertySets");
+                var stored = Store.Create(team.Slug, "elementtypes", null, elementType);
+                foreach (var propertySet in propertySets)
+                    Store.Create(team.Slug, "propertysets", stored.Id, propertySet.DeepClone().AsObject());
             }
         }
 

@@ -24,13 +24,13 @@ namespace CyleNo.StandIn
         private readonly ConcurrentDictionary<(string, Guid), Item> _items = new ConcurrentDictionary<(string, Guid), Item>();
 
         /// <summary>
-        /// Stores the JSON under its "id", or a new id when it has none.
+        /// Stores the JSON under its "id", or a new id when it has none; an item is never its own parent.
         /// </summary>
         public Item Create(string scope, string resource, Guid? parent, JsonObject json, byte[] data = null)
         {
             var id = Guid.TryParse((string)json["id"], out var given) && given != Guid.Empty ? given : Guid.NewGuid();
             json["id"] = id.ToString();
-            var item = new Item { Scope = scope, Resource = resource, Id = id, Parent = parent, Json = json, Data = data };
+            var item = new Item { Scope = scope, Resource = resource, Id = id, Parent = parent == id ? null : parent, Json = json, Data = data };
             _items[(resource, id)] = item;
             return item;
         }

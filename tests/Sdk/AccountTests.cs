@@ -57,6 +57,10 @@ namespace CyleNo.Tests.Sdk
             Assert.Equal("viewer-pro", Assert.Single(core.GetSubscriptions(Guid.Empty, "viewer-pro")).SettingName);
             Assert.Single(core.GetAccountSettings());
             Assert.Equal(HttpStatusCode.PaymentRequired, core.ValidateSubscription("other"));
+
+            // SetTeam takes any slug without asking; the server knows no such team.
+            Assert.True(core.SetTeam("no-such-team"));
+            Assert.NotEqual(HttpStatusCode.OK, core.ValidateSubscription("viewer-pro"));
         }
 
         [Fact]

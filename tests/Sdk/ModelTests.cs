@@ -44,6 +44,8 @@ namespace CyleNo.Tests.Sdk
             Assert.True(core.Attachments.DeleteAttachment(revit.Id));
             Assert.Null(core.Attachments.DownloadAttachment(revit.Id));
             Assert.False(core.Attachments.DeleteAttachment(revit.Id));
+            Assert.Null(core.Attachments.UpdateAttachment(Guid.NewGuid(), new byte[] { 9 }));
+            Assert.Single(core.Attachments.GetAttachments(project));
         }
 
         [Fact]
