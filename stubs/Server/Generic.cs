@@ -124,10 +124,14 @@ namespace CyleNo.StandIn
             return Results.NotFound();
         }
 
-        private static async Task<IResult> Create(Request r, string resource, Guid? parent)
+        /// <summary>
+        /// Creates an item from the body; stamp sets the fields the server fills in.
+        /// </summary>
+        private static async Task<IResult> Create(Request r, string resource, Guid? parent, Action<JsonObject> stamp = null)
         {
             var (json, data) = await Body(r);
             if (json == null) return Results.BadRequest();
+            stamp?.Invoke(json);
             var item = r.Store.Create(r.Scope, resource, ParentOf(json, parent), json, data);
             Notify(r, "created", item);
             return Json(item.Json);

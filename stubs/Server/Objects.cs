@@ -67,8 +67,9 @@ namespace CyleNo.StandIn
                     // A put changes the editable fields it carries (whatever their case) and keeps the rest.
                     var stored = r.Store.Get(r.Scope, "issues", r.Id.Value);
                     var before = stored?.Json.DeepClone().AsObject();
-                    var result = stored == null ? await Regular(r) : null;
-                    if (stored != null)
+                    IResult result;
+                    if (stored == null) result = await Regular(r);
+                    else
                     {
                         var changed = stored.Json.DeepClone().AsObject();
                         foreach (var field in (await Body(r)).json.Where(p => !NotEditable.Contains(p.Key, StringComparer.OrdinalIgnoreCase)))
@@ -87,14 +88,13 @@ namespace CyleNo.StandIn
                     return structure == null ? Results.NotFound() : Json(Tree(r, structure, s => s.Json.DeepClone().AsObject()));
                 case "divisions" when r.Id != null && sub == "revisions" && r.Method == "POST":
                     if (r.Store.Get(r.Scope, "divisions", r.Id.Value) == null) return Results.NotFound();
-                    var revision = (await Body(r)).json;
-                    revision["divisionId"] = r.Id.ToString();
-                    revision["revisionNr"] = Next(r.Store.List(r.Scope, "revisions", r.Id), "revisionNr");
-                    revision["created"] = DateTime.UtcNow.ToString("o");
-                    revision["createdby"] = UserJson(CurrentUser(r.Context));
-                    var numbered = r.Store.Create(r.Scope, "revisions", r.Id, revision);
-                    Notify(r, "created", numbered);
-                    return Json(numbered.Json);
+                    return await Create(r, "revisions", r.Id, revision =>
+                    {
+                        revision["divisionId"] = r.Id.ToString();
+                        revision["revisionNr"] = Next(r.Store.List(r.Scope, "revisions", r.Id), "revisionNr");
+                        revision["created"] = DateTime.UtcNow.ToString("o");
+                        revision["createdby"] = UserJson(CurrentUser(r.Context));
+                    });
                 case "divisions" when r.Id != null && sub == "model" && r.Method == "POST":
                     return await UploadModel(r, r.Store.Get(r.Scope, "divisions", r.Id.Value));
                 case "elementtypes" when r.Id != null && sub == "propertysets" && get:
