@@ -24,6 +24,9 @@ namespace CyleNo.Client
         private readonly string _signalAppCode;
         private readonly Connection _connection;
         private Timer _renewTokenInfoResponseTimer;
+        // Taken by Disconnect and by the timer callback's use of the clients and the log, which
+        // run on different threads.
+        private readonly object _clientsLock = new object();
         internal string ServerName;
 
 
@@ -63,9 +66,8 @@ namespace CyleNo.Client
                 logFileName = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) +
                               "\\Dormebex\\bim+\\";
                 // The file name carries the current UTC date in the current culture's short date
-                // format. A culture whose format contains '/' adds path separators to the name,
-                // and the open then fails.
-                logFileName = Path.Combine(logFileName, DateTime.UtcNow.Date.ToShortDateString() + "_" + signalRLogFileName + ".log");
+                // format, with '-' for the '/' that some cultures use, which would name folders.
+                logFileName = Path.Combine(logFileName, DateTime.UtcNow.Date.ToShortDateString().Replace('/', '-') + "_" + signalRLogFileName + ".log");
                 try
                 {
                     // Opens in append mode, so reconnecting on the same day adds to the same file.
@@ -116,24 +118,27 @@ namespace CyleNo.Client
         /// </summary>
         public void Disconnect(bool closeLogger)
         {
-            ProjectHubClient?.Disconnect(true);
-
-            ExternalClientHub?.Disconnect(true);
-
-            ProjectHubClient = null;
-            ExternalClientHub = null;
-            if (closeLogger)
+            lock (_clientsLock)
             {
-                if (_renewTokenInfoResponseTimer != null)
+                ProjectHubClient?.Disconnect(true);
+
+                ExternalClientHub?.Disconnect(true);
+
+                ProjectHubClient = null;
+                ExternalClientHub = null;
+                if (closeLogger)
                 {
-                    _renewTokenInfoResponseTimer.Dispose();
-                    _renewTokenInfoResponseTimer = null;
-                }
-                if (Logger != null)
-                {
-                    Logger?.Flush();
-                    Logger?.Close();
-                    Logger = null;
+                    if (_renewTokenInfoResponseTimer != null)
+                    {
+                        _renewTokenInfoResponseTimer.Dispose();
+                        _renewTokenInfoResponseTimer = null;
+                    }
+                    if (Logger != null)
+                    {
+                        Logger?.Flush();
+                        Logger?.Close();
+                        Logger = null;
+                    }
                 }
             }
         }
@@ -206,40 +211,43 @@ namespace CyleNo.Client
                 return;
             }
 
-            // we get a new token or have a new access string
-            if (ProjectHubClient != null && ProjectHubClient.AccessToken != accessString)
+            lock (_clientsLock)
             {
-                ProjectHubClient.AccessToken = accessString;
-                if (ProjectHubClient.ProjectHub.Headers.ContainsKey("Authorization"))
+                // we get a new token or have a new access string
+                if (ProjectHubClient != null && ProjectHubClient.AccessToken != accessString)
                 {
-                    ProjectHubClient.ProjectHub.Headers.Remove("Authorization");
-                    ProjectHubClient.ProjectHub.Headers.Add("Authorization", "CyleNo " + accessString);
+                    ProjectHubClient.AccessToken = accessString;
+                    if (ProjectHubClient.ProjectHub.Headers.ContainsKey("Authorization"))
+                    {
+                        ProjectHubClient.ProjectHub.Headers.Remove("Authorization");
+                        ProjectHubClient.ProjectHub.Headers.Add("Authorization", "CyleNo " + accessString);
+                    }
                 }
-            }
  
-            if (ExternalClientHub != null && ExternalClientHub.AccessToken != accessString)
-            {
-                ExternalClientHub.AccessToken = accessString;
-                if (ExternalClientHub.ExternalClientHubOut.Headers.ContainsKey("Authorization"))
+                if (ExternalClientHub != null && ExternalClientHub.AccessToken != accessString)
                 {
-                    ExternalClientHub.ExternalClientHubOut.Headers.Remove("Authorization");
-                    ExternalClientHub.ExternalClientHubOut.Headers.Add("Authorization", "CyleNo " + accessString);
+                    ExternalClientHub.AccessToken = accessString;
+                    if (ExternalClientHub.ExternalClientHubOut.Headers.ContainsKey("Authorization"))
+                    {
+                        ExternalClientHub.ExternalClientHubOut.Headers.Remove("Authorization");
+                        ExternalClientHub.ExternalClientHubOut.Headers.Add("Authorization", "CyleNo " + accessString);
+                    }
+
+                    if (ExternalClientHub.ExternalClientHubIn.Headers.ContainsKey("Authorization"))
+                    {
+                        ExternalClientHub.ExternalClientHubIn.Headers.Remove("Authorization");
+                        ExternalClientHub.ExternalClientHubIn.Headers.Add("Authorization", "CyleNo " + accessString);
+                    }
                 }
 
-                if (ExternalClientHub.ExternalClientHubIn.Headers.ContainsKey("Authorization"))
+                if (!string.IsNullOrEmpty(accessString) && getRTRes != null)
                 {
-                    ExternalClientHub.ExternalClientHubIn.Headers.Remove("Authorization");
-                    ExternalClientHub.ExternalClientHubIn.Headers.Add("Authorization", "CyleNo " + accessString);
-                }
-            }
-
-            if (!string.IsNullOrEmpty(accessString) && getRTRes != null)
-            {
-                // Logged only when a log file was opened and the renewal returned a token.
-                string msg = "GetTokenInfo " + startTimer + " - " + getRTRes.ExpiresIn;
-                if (Logger != null)
-                {
-                    Logger?.WriteLine(msg);
+                    // Logged only when a log file was opened and the renewal returned a token.
+                    string msg = "GetTokenInfo " + startTimer + " - " + getRTRes.ExpiresIn;
+                    if (Logger != null)
+                    {
+                        Logger?.WriteLine(msg);
+                    }
                 }
             }
         }

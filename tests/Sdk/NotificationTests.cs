@@ -94,6 +94,13 @@ namespace CyleNo.Tests.Sdk
             Assert.Null(signalR.ProjectHubClient);
             ben.DtObjects.PostObject(new Beam { Id = Guid.NewGuid(), Parent = otherProject });
             Assert.False(items.TryTake(out _, TimeSpan.FromSeconds(1)));
+
+            // With no server behind the hub address each connection is started once, not rebuilt
+            // again on every failed start.
+            var offline = new SignalRCore("http://127.0.0.1:1", anna.GetTeam("meier-bau"), project, "test-app", null, anna.Connection, events, false);
+            Assert.False(offline.IsConnected);
+            Assert.Single(offline.HubConnectionEvents, e => "ProjectHubClosed".Equals(e));
+            Assert.Single(offline.HubConnectionEvents, e => "ExternalClientHubClosed".Equals(e));
         }
     }
 }

@@ -98,12 +98,15 @@ namespace CyleNo.Client.SignalR
       SignalRCore.HubConnectionEvents.Add(state);
       SignalRCore?.Logger?.WriteLine(string.Format("{0}: {1}", GetDateTime(), state));
 
-      if (!_disconnecting)
+      // Only a close of started channels is rebuilt; a close raised by a failed start inside
+      // CreateProxies rebuilds nothing, so the rebuild never runs inside itself.
+      if (!_disconnecting && Created)
       {
         // Passes false, so the flag stays clear and later unexpected closes keep triggering a
         // rebuild. Closed is only wired to the outgoing connection, so a drop of the incoming
         // channel alone triggers no rebuild.
         Disconnect(false);
+        Created = false;
         CreateConnectionsAndProxies();
       }
     }

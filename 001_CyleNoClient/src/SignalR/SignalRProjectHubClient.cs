@@ -276,13 +276,15 @@ namespace CyleNo.Client.SignalR
             SignalRCore.HubConnectionEvents.Add(logMsg);
             SignalRCore?.Logger?.WriteLine(string.Format("{0}: {1}", GetDateTime(), logMsg));
             // _disconnecting is true only for a close requested through Disconnect(true). Any
-            // other close tears the connection down and builds a new one with fresh proxies and
-            // handlers.
-            if (!_disconnecting)
+            // other close of a started connection tears it down and builds a new one with fresh
+            // proxies and handlers; a close from a failed start builds none, so an unreachable
+            // server is tried once.
+            if (!_disconnecting && Created)
             {
-                // Passing false keeps the flag cleared, so a later unplanned close triggers
-                // another reconnect.
+                // Passing false keeps the flag cleared, so a later unplanned close of the new
+                // connection triggers another reconnect.
                 Disconnect(false);
+                Created = false;
                 CreateConnectionAndProxies(SignalRCore);
             }
         }
