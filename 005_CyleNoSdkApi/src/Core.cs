@@ -151,9 +151,9 @@ namespace CyleNo.Sdk.Api
         /// <param name="clientVersion"></param>
         public Core(Guid clientId, Guid applicationId, TextWriter logger = null, bool throwExceptions = false, string clientName = null, string clientVersion = null)
         {
-            // The clientId parameter is not used in this body. Token keeping is always enabled
+            // The connection is tied to the guest's client id. Token keeping is always enabled
             // here.
-            Connection = new Connection(MachineId, clientName, clientVersion, true)
+            Connection = new Connection(clientId, clientName, clientVersion, true)
             {
                 ApplicationId = applicationId
             };
@@ -504,11 +504,12 @@ namespace CyleNo.Sdk.Api
                 }
                 TeamSession = new TeamSession(Connection.Host, teamSlug, Connection.ClientConnection, Logger);
                 // This is always true after the constructor succeeds. Failures surface only as
-                // exceptions, which are swallowed here without being recorded.
+                // exceptions, which are recorded here.
                 return TeamSession != null;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                AddExceptionMessage(ex, "SetTeam");
                 return false;
             }
         }

@@ -93,8 +93,9 @@ namespace CyleNo.Sdk.Api
             }
             catch (Exception ex)
             {
-                // Every failure, including network errors, becomes false, and no team is selected
-                // on this path.
+                // Every failure, including network errors, is handed to the core's exception
+                // handling and becomes false, and no team is selected on this path.
+                ApiCore.AddExceptionMessage(ex, nameof(ConnectWithAccessTokenAndServerName));
                 return false;
             }
         }
@@ -129,6 +130,7 @@ namespace CyleNo.Sdk.Api
             }
             catch(Exception e)
             {
+                ApiCore.AddExceptionMessage(e, nameof(ConnectWithSingleSignOn));
                 return false;
             }
         }

@@ -71,6 +71,11 @@ namespace CyleNo.Tests.Sdk
             Assert.False(other.ConnectWithAccessTokenAndServerName("", _server.Address));
             Assert.False(other.ConnectWithAccessTokenAndServerName("not.a.token", _server.Address));
             Assert.Null(other.DtoUser);
+
+            // Told to throw, a failed connect reaches the caller instead of a bare false.
+            var throwing = new IntegrationBase(Guid.NewGuid(), throwExceptions: true, keepTokens: false);
+            Assert.ThrowsAny<Exception>(() => throwing.ConnectWithAccessTokenAndServerName(token, "http://127.0.0.1:1"));
+            Assert.ThrowsAny<Exception>(() => throwing.ConnectWithSingleSignOn("http://127.0.0.1:1", true));
         }
 
         [Fact]

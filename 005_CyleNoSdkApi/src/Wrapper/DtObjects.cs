@@ -468,7 +468,7 @@ namespace CyleNo.Sdk.Api.Wrapper
         {
             try
             {
-                return TeamSession.PutAlterObject(dtObject);
+                return TeamSession.PutAlterObject(dtObject, convertGeometry);
             }
             catch (ConnectionException cex)
             {

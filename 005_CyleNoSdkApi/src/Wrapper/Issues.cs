@@ -267,9 +267,8 @@ namespace CyleNo.Sdk.Api.Wrapper
         {
             try
             {
-                // Unlike PutIssueImage there is no null check; an unknown issue leads to a
-                // NullReferenceException in GetScene that escapes this catch.
                 var issue = TeamSession.GetDtoIssue(issueId);
+                if (issue == null) return HttpStatusCode.NotFound;
                 var scene = GetScene(issue);
                 var objectsIds = scene.Objects?.Selected?.ToList() ?? new List<Guid>(1);
                 // Adding an id that is already selected leaves the list unchanged but still puts
@@ -295,6 +294,7 @@ namespace CyleNo.Sdk.Api.Wrapper
             try
             {
                 var issue = TeamSession.GetDtoIssue(issueId);
+                if (issue == null) return HttpStatusCode.NotFound;
                 var scene = GetScene(issue);
                 var objectsIds = scene.Objects?.Selected?.ToList() ?? new List<Guid>(1);
                 if (deleteSelectedObjects)
@@ -327,6 +327,7 @@ namespace CyleNo.Sdk.Api.Wrapper
             try
             {
                 var issue = TeamSession.GetDtoIssue(issueId);
+                if (issue == null) return HttpStatusCode.NotFound;
                 var scene = GetScene(issue);
                 var objectsIds = scene.Objects?.Selected?.ToList() ?? new List<Guid>();
                 // Returns NotFound without any request when the id is not selected, so nothing is
@@ -371,6 +372,7 @@ namespace CyleNo.Sdk.Api.Wrapper
             try
             {
                 var issue = TeamSession.GetDtoIssue(issueId);
+                if (issue == null) return HttpStatusCode.NotFound;
                 var scene = GetScene(issue);
                 // Replaces any existing camera; the rest of the scene, such as thumbnail and
                 // selection, is kept.

@@ -227,7 +227,7 @@ namespace CyleNo.Sdk.Utilities.V2
         /// <summary>
         /// Changes only the attributes the object carries; the others stay as stored.
         /// </summary>
-        public HttpStatusCode PutAlterObject(DtObject dtObject) => Status(new HttpMethod("PATCH"), $"objects/{dtObject.Id}", Json(dtObject));
+        public HttpStatusCode PutAlterObject(DtObject dtObject, bool convertGeometry = false) => Status(new HttpMethod("PATCH"), $"objects/{dtObject.Id}?convertGeometry={convertGeometry}", Json(dtObject));
 
         public HttpStatusCode PutObject(DtObject dtObject) => Status(HttpMethod.Put, $"objects/{dtObject.Id}", Json(dtObject));
 
@@ -235,7 +235,7 @@ namespace CyleNo.Sdk.Utilities.V2
 
         public void AlterObjectAsync(DtObject dtObject, bool convertGeometry, RestCallBackStatusCode callBack)
         {
-            Later(() => Status(new HttpMethod("PATCH"), $"objects/{dtObject.Id}?convertGeometry={convertGeometry}", Json(dtObject)), callBack);
+            Later(() => PutAlterObject(dtObject, convertGeometry), callBack);
         }
 
         public bool Validate(DtObject dtObject)
