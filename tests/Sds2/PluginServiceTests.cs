@@ -76,7 +76,7 @@ namespace CyleNo.Tests.Sds2
         {
             var scripts = Directory.CreateTempSubdirectory("sds2-scripts").FullName;
             File.WriteAllText(Path.Combine(scripts, "members.py"), "last = None\ndef weight(length, kg):\n    return length * kg\ndef remember(name):\n    global last\n    last = name\n");
-            Environment.SetEnvironmentVariable("SDS2_PYTHONPATH", scripts);
+            // The folder is not on Python's path.
 
             var python = PythonCaller.GetInstance();
             python.Initilize(scripts);

@@ -57,8 +57,9 @@ namespace CyleNo.Sdk.Utilities.V2
         public Connection(Guid clientId, string clientName = null, string clientVersion = null, bool keepTokens = true)
         {
             var configuration = ClientConfiguration.CreateDefaultConfiguration(clientName, clientVersion);
-            // Lets GET responses come from the local cache when available.
-            configuration.CacheLevel = RequestCacheLevel.CacheIfAvailable;
+            // Keeps GET responses out of any local cache, so each call reads the server's current
+            // data for the signed-in user.
+            configuration.CacheLevel = RequestCacheLevel.NoCacheNoStore;
             configuration.AuthorizationClientId = clientId;
             
             _clientConnection = keepTokens

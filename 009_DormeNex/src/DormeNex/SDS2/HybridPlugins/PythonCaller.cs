@@ -34,6 +34,7 @@ namespace DormeNex.SDS2.HybridPlugins
 
                 dynamic imp = Module.Import("imp");
                 dynamic builtins = Module.Import("builtins");
+                dynamic sys = Module.Import("sys");
 
                 // Every file in the folder is loaded, whatever its extension.
                 foreach (string filePath in Directory.GetFiles(folderPath))
@@ -44,9 +45,10 @@ namespace DormeNex.SDS2.HybridPlugins
 
                     string script = File.ReadAllText(filePath);
 
-                    // Runs the script inside the new module's namespace before the module is
-                    // looked up by name.
+                    // Runs the script inside the new module's namespace and registers it under its
+                    // name, so the lookup by name finds it wherever the folder is.
                     builtins.exec(script, module.__dict__);
+                    sys.modules[moduleName] = module;
 
                     module = Module.Import(moduleName);
 
