@@ -2,7 +2,13 @@ using System;
 using System.Collections.Generic;
 using CyleNo.Sdk.Data.DbCore;
 using CyleNo.Sdk.Data.DbCore.Building;
+using CyleNo.Sdk.Data.DbCore.Connection;
+using CyleNo.Sdk.Data.DbCore.Space;
+using CyleNo.Sdk.Data.DbCore.Structure;
 using CyleNo.Sdk.Data.Geometry;
+using CyleNo.Sdk.Data.TenantDto;
+using CyleNo.Sdk.Data.UserAdministration;
+using Dormebex.NUtilLibrary;
 using CyleNo.Sdk.IfcData;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -75,6 +81,16 @@ namespace CyleNo.Tests.Data
             Assert.Single(((JObject)back["geometry"]).Properties());
             // A typed value still refuses another type.
             Assert.Throws<ArgumentOutOfRangeException>(() => beam.AddProperty("Geometry", "Mesh", "text", true));
+
+            // A date set again replaces the stored one.
+            var project = new Project { Created = new DateTime(2026, 1, 5) };
+            project.Created = new DateTime(2026, 2, 5);
+            Assert.Equal(2, project.Created.Value.Month);
+            // Assigning the related objects keeps the relating group.
+            var group = Guid.NewGuid();
+            var assignment = new RelAssignsToGroup { RelatingGroup = group, RelatedObjects = new List<Guid> { beam.Id } };
+            Assert.Equal(group, assignment.RelatingGroup);
+            Assert.Equal(new[] { beam.Id }, assignment.RelatedObjects);
         }
 
         [Fact]
@@ -88,6 +104,31 @@ namespace CyleNo.Tests.Data
 
             var old = JsonConvert.DeserializeObject<DtObject>("{\"type\":\"WallLayer\"}");
             Assert.IsType<MaterialLayer>(old);
+
+            // A RoomModel is written with its own key, not with that of its subclass Room.
+            Assert.Equal(DbObjectList.GetKey(typeof(RoomModel)), (Guid)JObject.Parse(JsonConvert.SerializeObject(new RoomModel()))["elementtyp"]);
+        }
+
+        [Fact]
+        public void DtosReadAndWriteTheirJson()
+        {
+            var topic = JsonConvert.DeserializeObject<DtoBcfApiMarkupTopicGet>("{\"authorization\":{\"topic_actions\":[\"update\",\"updateBimSnippet\"]}}");
+            Assert.Equal(new[] { "update", "updateBimSnippet" }, topic.Authorization.TopicActions);
+
+            // The display name, made from the owner, does not replace the team's name.
+            var team = JsonConvert.DeserializeObject<DtoTeam>("{\"name\":\"Meier Bau\",\"displayname\":\"Meier GmbH, Anna Meier (anna@example.com)\"}");
+            Assert.Equal("Meier Bau", team.Name);
+
+            // A client session without a team yet is written too.
+            Assert.Equal(Guid.Empty, (Guid)JObject.Parse(JsonConvert.SerializeObject(new DtoUserClient()))["currentTeamId"]);
+
+            // A model's view box gives back the corners it was made from.
+            var box = new ThreeJsViewBox();
+            box.Assign(new CElementPoint(0, 2, 1), new CElementPoint(4, 6, 3));
+            CElementPoint min = new CElementPoint(), max = new CElementPoint();
+            box.GetMinMax(ref min, ref max);
+            Assert.Equal((0.0, 2.0, 1.0), (min.X, min.Y, min.Z));
+            Assert.Equal((4.0, 6.0, 3.0), (max.X, max.Y, max.Z));
         }
 
         [Fact]

@@ -174,15 +174,11 @@ namespace CyleNo.Sdk.Data.DbCore
             set { AddGuidProperty("Element", "DivisionID", value); }
         }
 
-        /// <summary>
-        /// The getter reads group "ObjectLog" but the setter writes group "Element", so a value set
-        /// here is not what the getter returns.
-        /// </summary>
         [JsonIgnore]
         public Guid? CreatedBy
         {
             get { return GetGuidProperty("ObjectLog", "CreatedBy"); }
-            set { AddProperty("Element", "CreatedBy", value, true); }
+            set { AddProperty("ObjectLog", "CreatedBy", value, true); }
         }
 
         [JsonProperty("chunksize", NullValueHandling = NullValueHandling.Ignore)]
@@ -461,7 +457,7 @@ namespace CyleNo.Sdk.Data.DbCore
         {
             string[] names = name.Split('.');
             if (names.Length != 2)
-                return false;
+                return null;
 
             string table = names[0];
             string property = names[1].ToLowerInvariant();

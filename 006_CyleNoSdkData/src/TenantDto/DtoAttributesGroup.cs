@@ -28,8 +28,17 @@ namespace CyleNo.Sdk.Data.TenantDto
                 return false;
             }
 
-            // On an existing key the value goes straight to replace or duplicate handling, so the
-            // DateTime and byte[] conversions below are not applied on that path.
+            if (value is DateTime time)
+            {
+                value = time.ToDateTimeOffset();
+            }
+            else if (value is byte[] byteValue)
+            {
+                value = Convert.ToBase64String(byteValue);
+            }
+
+            // The value is converted before replace or duplicate handling, so an existing key
+            // keeps the stored form.
             if (TryGetValue(name, out var existValue))
             {
                 if (replaceIfExists)
@@ -42,15 +51,6 @@ namespace CyleNo.Sdk.Data.TenantDto
                     // (2)" instead of overwriting.
                     return AddSameNameProperty(name, value);
                 }
-            }
-
-            if (value is DateTime time)
-            {
-                value = time.ToDateTimeOffset();
-            }
-            else if (value is byte[] byteValue)
-            {
-                value = Convert.ToBase64String(byteValue);
             }
 
             Add(name, value);

@@ -15,7 +15,7 @@ namespace CyleNo.Sdk.Data.TenantDto
         /// </summary>
         [JsonProperty("topic_actions", NullValueHandling = NullValueHandling.Ignore)]
         [CheckIsEnum(typeof(TopicActionsType), true)]
-        public string TopicActions { get; set; }
+        public List<string> TopicActions { get; set; }
 
         /// <summary>
         /// <code class="swift">[String]</code><br /> <br />

@@ -88,9 +88,9 @@ namespace CyleNo.Sdk.Data.TenantDto
             {
                 shortIssue.Responsible = Responsible.ToShortUser();
                 // The responsible person is added to the short issue's contacts only if they have
-                // an email, are not already in this issue's Contacts, and are not the author. With
+                // an email, are not already in its Contacts, and are not the author. With
                 // no author, nobody is added here.
-                if (!string.IsNullOrWhiteSpace(shortIssue.Responsible.Email) && !Contacts.Exists(i => i.Id.Equals(shortIssue.Responsible.Id)))
+                if (!string.IsNullOrWhiteSpace(shortIssue.Responsible.Email) && !shortIssue.Contacts.Exists(i => i.Id.Equals(shortIssue.Responsible.Id)))
                 {
                     // Für den Responsible muss sich eine Notification registriert haben, sonst erhält dieser zwar keine E-Mail, wird aber in der Liste angezeigt (E-Mail Adresse wird versendet).
                     // Da deshalb sollte der Responsible nicht in der Kontaktliste erscheinen, wenn er nicht benachrichtigt werden kann.
@@ -109,9 +109,7 @@ namespace CyleNo.Sdk.Data.TenantDto
 
                 foreach (var shortResponsibleUser in Responsibles.Select(responsible => responsible.ToShortUser()))
                 {
-                    // The duplicate check runs against this issue's Contacts, not the short
-                    // issue's, so one user who is both responsible and viewer can be added twice.
-                    if (!string.IsNullOrWhiteSpace(shortResponsibleUser.Email) && !Contacts.Exists(i => i.Id.Equals(shortResponsibleUser.Id)) && shortIssue.Author != null && shortResponsibleUser.Id != shortIssue.Author.Id)
+                    if (!string.IsNullOrWhiteSpace(shortResponsibleUser.Email) && !shortIssue.Contacts.Exists(i => i.Id.Equals(shortResponsibleUser.Id)) && shortIssue.Author != null && shortResponsibleUser.Id != shortIssue.Author.Id)
                     {
                         shortIssue.Contacts.Add(shortResponsibleUser);
                     }
@@ -126,7 +124,7 @@ namespace CyleNo.Sdk.Data.TenantDto
 
                 foreach (var shortViewerUser in Viewers.Select(viewer => viewer.ToShortUser()))
                 {
-                    if (!string.IsNullOrWhiteSpace(shortViewerUser.Email) && !Contacts.Exists(i => i.Id.Equals(shortViewerUser.Id)) && shortIssue.Author != null && shortViewerUser.Id != shortIssue.Author.Id)
+                    if (!string.IsNullOrWhiteSpace(shortViewerUser.Email) && !shortIssue.Contacts.Exists(i => i.Id.Equals(shortViewerUser.Id)) && shortIssue.Author != null && shortViewerUser.Id != shortIssue.Author.Id)
                     {
                         shortIssue.Contacts.Add(shortViewerUser);
                     }

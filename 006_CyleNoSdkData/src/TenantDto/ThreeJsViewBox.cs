@@ -45,24 +45,20 @@ namespace CyleNo.Sdk.Data.TenantDto
 
 
         /// <summary>
-        /// Both points must be non-null, because nothing checks them. With switchYZ, min.Z comes
-        /// from y and depth, and min.Y comes from z and height. This is not the exact inverse of
-        /// Assign, which stored height from Z and depth from Y, so a box whose Y and Z extents
-        /// differ does not round-trip.
+        /// Both points must be non-null, because nothing checks them. With switchYZ, Z comes from
+        /// y and height, and Y from the negated z and depth, the inverse of Assign.
         /// </summary>
         public void GetMinMax(ref Dormebex.NUtilLibrary.CElementPoint min, ref Dormebex.NUtilLibrary.CElementPoint max, bool switchYZ = true)
         {
             if (switchYZ)
             {
                 min.X = x - width / 2.0f;
-                // Negation is applied after subtracting half the depth, so min.Z can end up larger
-                // than max.Z.
-                min.Z = -(y - depth / 2.0f);
-                min.Y = z - height / 2.0f;
+                min.Z = y - height / 2.0f;
+                min.Y = -z - depth / 2.0f;
 
                 max.X = x + width / 2.0f;
-                max.Z = -(y + depth / 2.0f);
-                max.Y = z + height / 2.0f;
+                max.Z = y + height / 2.0f;
+                max.Y = -z + depth / 2.0f;
             }
             else
             {

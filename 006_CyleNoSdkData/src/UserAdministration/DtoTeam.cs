@@ -55,9 +55,9 @@ namespace CyleNo.Sdk.Data.UserAdministration
                 }
                 return ret;
             }
-            // Setting the display name writes Name, so a value read from JSON overwrites the team
-            // name.
-            set => Name = value;
+            // Setting the display name writes Name only while the team has none, so a value read
+            // from JSON does not overwrite the team name.
+            set { if (string.IsNullOrEmpty(Name)) Name = value; }
         }
 
         [JsonProperty("owner")]

@@ -38,11 +38,10 @@ namespace CyleNo.Sdk.Data.UserAdministration
         }
 
         /// <summary>
-        /// Reading this throws MemberAccessException while no team is set, and this includes
-        /// serialization.
+        /// Guid.Empty while no team is set, so the session serializes before a team is assigned.
         /// </summary>
         [JsonProperty("currentTeamId")]
-        public virtual Guid CurrentTeamId => CurrentTeam.Id;
+        public virtual Guid CurrentTeamId => HasTeam ? CurrentTeam.Id : Guid.Empty;
 
         private DtoTeamMedium _team;
 

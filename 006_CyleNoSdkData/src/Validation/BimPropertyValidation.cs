@@ -168,10 +168,10 @@ namespace CyleNo.Sdk.Data.Validation
 
             try
             {
-                // Enum.Parse is case-sensitive here and also accepts numeric strings such as "5",
-                // and comma lists of names.
+                // Enum.Parse is case-sensitive here; a numeric string such as "5" or a comma list
+                // parses too, and counts only when the value is a defined member.
                 var e = Enum.Parse(RequestedEnumType, strvalue);
-                return true;
+                return Enum.IsDefined(RequestedEnumType, e);
             }
             catch (Exception)
             {

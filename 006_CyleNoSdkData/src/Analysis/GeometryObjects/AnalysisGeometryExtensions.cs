@@ -250,10 +250,10 @@ namespace CyleNo.Sdk.Data.Analysis.GeometryObjects
             polyeder.face.Add(new Dormebex.NUtilLibrary.CElementFace { 4, 5, -1 });
             polyeder.face.Add(new Dormebex.NUtilLibrary.CElementFace { -5, -8, -7, -6 });
 
-            polyeder.face.Add(new Dormebex.NUtilLibrary.CElementFace { 1, 14, -10 });
-            polyeder.face.Add(new Dormebex.NUtilLibrary.CElementFace { 2, 15, -11 });
-            polyeder.face.Add(new Dormebex.NUtilLibrary.CElementFace { 3, 16, -12 });
-            polyeder.face.Add(new Dormebex.NUtilLibrary.CElementFace { 4, 13, -9 });
+            polyeder.face.Add(new Dormebex.NUtilLibrary.CElementFace { 9, 14, -10 });
+            polyeder.face.Add(new Dormebex.NUtilLibrary.CElementFace { 10, 15, -11 });
+            polyeder.face.Add(new Dormebex.NUtilLibrary.CElementFace { 11, 16, -12 });
+            polyeder.face.Add(new Dormebex.NUtilLibrary.CElementFace { 12, 13, -9 });
             polyeder.face.Add(new Dormebex.NUtilLibrary.CElementFace { -13, -16, -15, -14 });
 
             // Unlike the node and support shapes, no polyhedron type is set here.
@@ -398,7 +398,7 @@ namespace CyleNo.Sdk.Data.Analysis.GeometryObjects
             polyeder.edge.Add(new Dormebex.NUtilLibrary.CElementEdge(14, 15));
             polyeder.edge.Add(new Dormebex.NUtilLibrary.CElementEdge(15, 16));
             polyeder.edge.Add(new Dormebex.NUtilLibrary.CElementEdge(16, 17));
-            polyeder.edge.Add(new Dormebex.NUtilLibrary.CElementEdge(17, 18));
+            polyeder.edge.Add(new Dormebex.NUtilLibrary.CElementEdge(17, 14));
 
             // Each side face goes tip, ring step, and back along the next spoke reversed. The last
             // one wraps through edge 24 to spoke 1.

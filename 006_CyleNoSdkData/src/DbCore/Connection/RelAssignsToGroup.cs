@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using CyleNo.Sdk.Data.DbCore.Building;
 using CyleNo.Sdk.IfcData;
 using Newtonsoft.Json;
@@ -44,10 +45,9 @@ namespace CyleNo.Sdk.Data.DbCore.Connection
             }
             set
             {
-                // Clearing removes every attribute in the group, including the relating group, not
-                // just the related entries.
+                // Only the related entries are removed; the relating group stays.
                 var ag = PropertyTable("Connections", false);
-                ag?.Clear();
+                ag?.Keys.Where(k => k.StartsWith("Connection-RelatedElement", StringComparison.OrdinalIgnoreCase)).ToList().ForEach(k => ag.Remove(k));
                 var i = 0;
                 foreach (var guid in value)
                 {

@@ -9,7 +9,7 @@ namespace CyleNo.Sdk.Data.DbCore.Space
     [DbType("09E623D4-1E12-4A77-B358-EA1D0B28E4A7", DbObjectType.Element, IfcData.DbLayer.RoomModel)]
     public class RoomModel : RootElement
     {
-        public override string ObjectName => DbObjectList.Objectname(typeof(Room));
-        public override Guid Elementtyp => DbObjectList.GetKey(typeof(Room));
+        public override string ObjectName => DbObjectList.Objectname(typeof(RoomModel));
+        public override Guid Elementtyp => DbObjectList.GetKey(typeof(RoomModel));
     }
 }
