@@ -107,6 +107,7 @@ namespace CyleNo.Client.Integration
             if (CurrentProject != null && CurrentProject.Id == e.Id) return;
             LogMessage($"Project changed to {e.Id}");
             DtoShortProject currentProject = null;
+            var previousTeam = CurrentTeam;
             if (ApiCore.TeamSession != null)
                 currentProject = ApiCore.Projects.GetProject(e.Id) ?? ApiCore.Projects.GetShortProjects()?.FirstOrDefault(p => p.Id == e.Id);
             if (currentProject == null)
@@ -129,8 +130,13 @@ namespace CyleNo.Client.Integration
                     }
                 }
             }
-            // Unresolved projects leave CurrentProject and the SignalR connection unchanged.
-            if (currentProject == null) return;
+            // Unresolved projects leave CurrentTeam, CurrentProject and the SignalR connection
+            // unchanged.
+            if (currentProject == null)
+            {
+                CurrentTeam = previousTeam;
+                return;
+            }
             CurrentProject = currentProject;
             // SignalR is bound to the team and project resolved above, so it must be created after
             // both are set.
@@ -227,7 +233,7 @@ namespace CyleNo.Client.Integration
 
         public Task<HttpStatusCode> DisconnectAsync(object parent = null)
         {
-            var aw = new AuthenticationWindow(ct => ApiCore.DisconnectAsync(ct));
+            var aw = new AuthenticationWindow(ct => DisconnectAsync(ct));
             if (parent is Window window)
                 aw.Owner = window;
             else if (parent is nint i1)

@@ -177,12 +177,12 @@ namespace CyleNo.Client.WebControls.WPF
 
             webControl.CoreWebView2InitializationCompleted += OnCoreWebView2InitializationCompleted;
 
-            // If the folder can't be created, _cachePath becomes null and WebView2 falls back to
-            // its default user data folder.
-            _cachePath = GetCachePath();
+            // If the path can't be made (no application name) or the folder can't be created,
+            // _cachePath becomes null and WebView2 falls back to its default user data folder.
             // Creating cache path if didn't exists
             try
             {
+                _cachePath = GetCachePath();
                 if (!Directory.Exists(_cachePath)) Directory.CreateDirectory(_cachePath);
             }
             catch (Exception) { _cachePath = null; }
@@ -219,7 +219,14 @@ namespace CyleNo.Client.WebControls.WPF
 
 		private async void InitializeWebView2Async(WebView2 webControl)
 		{
-			await webControl.EnsureCoreWebView2Async().ConfigureAwait(false);
+			try
+			{
+				await webControl.EnsureCoreWebView2Async().ConfigureAwait(false);
+			}
+			catch (Exception)
+			{
+				// The failure is reported through CoreWebView2InitializationCompleted.
+			}
 		}
 
 		/// <summary>
@@ -514,15 +521,16 @@ namespace CyleNo.Client.WebControls.WPF
 		/// <summary>
 		/// LoadCompleted is raised with the WebView2 as sender, not this control.
 		/// </summary>
-		protected virtual void OnNavigationCompleted(object sender, CoreWebView2NavigationCompletedEventArgs e)
+		protected virtual async void OnNavigationCompleted(object sender, CoreWebView2NavigationCompletedEventArgs e)
 		{
 			WebView2 webView2 = sender as WebView2;
 
 			if (webView2 == null || !IsWebViewValid(webView2))
 				return;
 
-			Task<string> result = webView2.ExecuteScriptAsync("typeof window.ClientProxy");
-			if (result.ToString() == "undefined")
+			// The script's result comes as JSON, so the type name is quoted.
+			string result = await webView2.ExecuteScriptAsync("typeof window.ClientProxy");
+			if (result == "\"undefined\"")
 			{
 				InjectClientProxy(webView2);
 			}
@@ -632,7 +640,8 @@ namespace CyleNo.Client.WebControls.WPF
 			if (IsWebViewValid(webView2))
             {
                 webView2.CoreWebView2.ProcessFailed     += OnBrowserProcessFailed;
-                webView2.CoreWebView2.NewWindowRequested += OnNewWindowRequested;
+                if (_subscribeNewWindowEvent)
+                    webView2.CoreWebView2.NewWindowRequested += OnNewWindowRequested;
             }
 		}
 

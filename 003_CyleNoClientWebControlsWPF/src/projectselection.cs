@@ -1,4 +1,5 @@
 using System;
+using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Media;
 using CyleNo.Client.Integration;
@@ -15,9 +16,10 @@ namespace CyleNo.Client.WebControls.WPF
             if (_disposed) return;
             if (disposing)
             {
-                // ProjectChanged is not unhooked here because the window's Closed handler removes
-                // it.
+                // ProjectChanged is unhooked here too, for a control disposed without its window
+                // being closed.
                 _integrationBase.EventHandlerCore.ClientConnected -= EventHandlerCore_ClientConnected;
+                _integrationBase.EventHandlerCore.ProjectChanged -= EventHandlerOnProjectChanged;
             }
 
             _disposed = true;
@@ -175,11 +177,11 @@ namespace CyleNo.Client.WebControls.WPF
         /// Sets the teamId currently in the web control
         /// </summary>
         /// <param name="teamId"></param>
-        public void SetCurrentTeamInWebControl(String teamId)
+        public async Task SetCurrentTeamInWebControl(String teamId)
         {
             var args = @"window.CyleNo.Portal.sendMessage(""TeamSelected"",{ ""id"" : " + JsonConvert.ToString(teamId) + @"});";
-            var getAsync = WebControl.ExecuteScriptAsync(args);
-            if (!String.IsNullOrEmpty(getAsync.Result))
+            var getAsync = await WebControl.ExecuteScriptAsync(args);
+            if (!String.IsNullOrEmpty(getAsync))
             {
             }
         }
@@ -211,14 +213,15 @@ namespace CyleNo.Client.WebControls.WPF
         private void GetCurrentTeamByIdFromWebControl()
         {
             // This runs on the control's dispatcher and does nothing while the WebView core is not
-            // usable. Script or Guid parse failures are logged and not rethrown.
-            this.WebControl.Dispatcher?.BeginInvoke(new Action(() =>
+            // usable. The script's result comes as JSON. Script or Guid parse failures are logged
+            // and not rethrown.
+            this.WebControl.Dispatcher?.BeginInvoke(new Action(async () =>
             {
                 if (!IsWebViewValid(WebControl)) return;
                 try
                 {
-                    Object getAsync = WebControl.CoreWebView2.ExecuteScriptAsync("window.CyleNo.Portal.getCurrentTeam()");
-                    if (getAsync is String team) _integrationBase.EventHandlerCore.OnTeamChanged(new CyleNoEventArgs { Id = Guid.Parse(team) });
+                    Object getAsync = await WebControl.CoreWebView2.ExecuteScriptAsync("window.CyleNo.Portal.getCurrentTeam()");
+                    if (getAsync is String team) _integrationBase.EventHandlerCore.OnTeamChanged(new CyleNoEventArgs { Id = Guid.Parse(JsonConvert.DeserializeObject<String>(team)) });
                 }
                 catch (Exception e)
                 {
