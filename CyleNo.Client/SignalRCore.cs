@@ -33,7 +33,7 @@ namespace CyleNo.Client
         internal DtoClientTeam Team;
         internal Guid ProjectId;
 
-        public SignalRCore(string serverName, DtoClientTeam team, System.Guid projectId, string signalAppCode, string signalRLogFileName, Connection connection, EventHandlerCore eventHandlerCore, bool signalREnableUiMessages)
+        public SignalRCore(string serverName, DtoClientTeam team, Guid projectId, string signalAppCode, string signalRLogFileName, Connection connection, EventHandlerCore eventHandlerCore, bool signalREnableUiMessages)
         {
             ProjectId = projectId;
             Team = team;
@@ -62,8 +62,7 @@ namespace CyleNo.Client
 
             if (!string.IsNullOrEmpty(signalRLogFileName))
             {
-                string logFileName;
-                logFileName = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) +
+                string logFileName = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) +
                               "\\Dormebex\\bim+\\";
                 // The file name carries the current UTC date in the current culture's short date
                 // format, with '-' for the '/' that some cultures use, which would name folders.
@@ -135,8 +134,8 @@ namespace CyleNo.Client
                     }
                     if (Logger != null)
                     {
-                        Logger?.Flush();
-                        Logger?.Close();
+                        Logger.Flush();
+                        Logger.Close();
                         Logger = null;
                     }
                 }
@@ -186,11 +185,11 @@ namespace CyleNo.Client
 
             DateTime startTimer = DateTime.UtcNow;
 
-            TokenInfoResponse getRTRes = null;
+            TokenInfoResponse tokenInfo = null;
             string accessString;
             try
             {
-                getRTRes = _connection.GetTokenInfo();
+                tokenInfo = _connection.GetTokenInfo();
                 accessString = AccessString;
             }
             catch (ConnectionException e)
@@ -240,14 +239,11 @@ namespace CyleNo.Client
                     }
                 }
 
-                if (!string.IsNullOrEmpty(accessString) && getRTRes != null)
+                if (!string.IsNullOrEmpty(accessString) && tokenInfo != null)
                 {
                     // Logged only when a log file was opened and the renewal returned a token.
-                    string msg = "GetTokenInfo " + startTimer + " - " + getRTRes.ExpiresIn;
-                    if (Logger != null)
-                    {
-                        Logger?.WriteLine(msg);
-                    }
+                    string msg = "GetTokenInfo " + startTimer + " - " + tokenInfo.ExpiresIn;
+                    Logger?.WriteLine(msg);
                 }
             }
         }

@@ -23,13 +23,6 @@ namespace CyleNo.Client.SignalR
     public SignalRExternalClientHub(SignalRCore signalRCore, string hubName, EventHandlerCore eventHandlerCore)
       : base(signalRCore, hubName, eventHandlerCore)
     {
-      ServerName = signalRCore.ServerName;
-      AccessToken = signalRCore.AccessString;
-      Slug = signalRCore.TeamSlug;
-      HubName = hubName;
-      EventHandlerCore = eventHandlerCore;
-      SignalRCore = signalRCore;
-
       _querystringData = new Dictionary<string, string>();
 
       CreateConnectionsAndProxies();
@@ -119,9 +112,9 @@ namespace CyleNo.Client.SignalR
       SignalRCore?.Logger?.WriteLine(string.Format("{0}: {1}", GetDateTime(), state));
     }
 
-    private void ExternalClientHubReceived(string obj)
+    private void ExternalClientHubReceived(string message)
     {
-      var state = "ExternalClientHubReceived " + obj;
+      var state = "ExternalClientHubReceived " + message;
       SignalRCore.HubConnectionEvents.Add(state);
       SignalRCore?.Logger?.WriteLine(string.Format("{0}: {1}", GetDateTime(), state));
     }
@@ -143,11 +136,10 @@ namespace CyleNo.Client.SignalR
     /// <summary>
     /// Logs the raw payload with no label, unlike the outgoing handlers.
     /// </summary>
-    private void _externalClientHubIn_Received(string obj)
+    private void ExternalClientHubInReceived(string message)
     {
-      var state = obj;
-      SignalRCore.HubConnectionEvents.Add(state);
-      SignalRCore?.Logger?.WriteLine(string.Format("{0}: {1}", GetDateTime(), state));
+      SignalRCore.HubConnectionEvents.Add(message);
+      SignalRCore?.Logger?.WriteLine(string.Format("{0}: {1}", GetDateTime(), message));
     }
 
     /// <summary>
@@ -189,7 +181,7 @@ namespace CyleNo.Client.SignalR
         if (ExternalClientHubIn.State != ConnectionState.Connected)
         {
           ExternalClientHubProxyIn = ExternalClientHubIn.CreateHubProxy(HubName);
-          ExternalClientHubIn.Received += _externalClientHubIn_Received;
+          ExternalClientHubIn.Received += ExternalClientHubInReceived;
         }
 
         var externalClientHubInOk = StartConnection(ExternalClientHubIn);
@@ -228,9 +220,9 @@ namespace CyleNo.Client.SignalR
       ExternalClientHubOut = new HubConnection(ServerName, _querystringData);
       // The token is captured at creation, so a rebuild reuses the token held by this instance
       // rather than a refreshed one.
-      ExternalClientHubOut?.Headers.Add("Authorization", "CyleNo " + AccessToken);
+      ExternalClientHubOut.Headers.Add("Authorization", "CyleNo " + AccessToken);
       ExternalClientHubIn = new HubConnection(ServerName, _querystringData);
-      ExternalClientHubIn?.Headers.Add("Authorization", "CyleNo " + AccessToken);
+      ExternalClientHubIn.Headers.Add("Authorization", "CyleNo " + AccessToken);
     }
   }
 }

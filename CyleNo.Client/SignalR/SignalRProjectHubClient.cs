@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using CyleNo.Sdk.Data.Notification;
-using CyleNo.Sdk.Data.UserAdministration;
 using Microsoft.AspNet.SignalR.Client;
 using Newtonsoft.Json.Linq;
 
@@ -27,7 +26,7 @@ namespace CyleNo.Client.SignalR
             // fixed for the life of this client and reused on each reconnect.
             _clientConnectionInfo = new ProjectHubConnectionInfo
             {
-                TeamId = ((DtoTeam) signalRCore.Team).Id,
+                TeamId = signalRCore.Team.Id,
                 ProjectId = signalRCore.ProjectId
             };
 
@@ -51,7 +50,7 @@ namespace CyleNo.Client.SignalR
             // The Authorization header carries the "CyleNo" scheme followed by the access token.
             // It must be in place before the connection starts, since headers are sent with the
             // connect request.
-            ProjectHub?.Headers.Add("Authorization", "CyleNo " + AccessToken);
+            ProjectHub.Headers.Add("Authorization", "CyleNo " + AccessToken);
         }
 
         private void ReceivedProjectItemChanged(ProjectHubItemChangedInfo projectItemChangedInfo)
@@ -161,8 +160,7 @@ namespace CyleNo.Client.SignalR
             Created = CreateProxies();
             if (Created)
             {
-                var bSuccess = StartListening(_clientConnectionInfo);
-                if (bSuccess)
+                if (StartListening(_clientConnectionInfo))
                 {
                     // These subscriptions are added only after the join succeeds. If the join
                     // fails, the connection stays open but raises no project events.
@@ -202,7 +200,7 @@ namespace CyleNo.Client.SignalR
 
         private bool StartListening(ProjectHubConnectionInfo info)
         {
-            var bSuccess = true;
+            var success = true;
 
             // Wait blocks the caller until the server answers the join call. Only a faulted task
             // turns the result to false, and the returned bool itself is not read.
@@ -211,11 +209,11 @@ namespace CyleNo.Client.SignalR
                 {
                     if (task.IsFaulted)
                     {
-                        bSuccess = false;
+                        success = false;
                     }
                 }).Wait();
 
-            return bSuccess;
+            return success;
         }
 
         private bool CreateProxies()
@@ -300,9 +298,9 @@ namespace CyleNo.Client.SignalR
         /// Every raw message is logged here in full, including the ones the typed handlers also
         /// process.
         /// </summary>
-        private void ProjectHubReceived(string obj)
+        private void ProjectHubReceived(string message)
         {
-            var logMsg = "ProjectHubReceived " + obj;
+            var logMsg = "ProjectHubReceived " + message;
             SignalRCore.HubConnectionEvents.Add(logMsg);
             SignalRCore?.Logger?.WriteLine(string.Format("{0}: {1}", GetDateTime(), logMsg));
         }
