@@ -166,10 +166,10 @@ namespace CyleNo.Client.Integration
             // does not change this list.
             if (e.Action != NotifyCollectionChangedAction.Add) return;
             if (e.NewItems == null || !(e.NewItems.Count > 0)) return;
-            foreach (var em in e.NewItems)
-                if (em is ExceptionMessage em1)
+            foreach (var item in e.NewItems)
+                if (item is ExceptionMessage exceptionMessage)
                 {
-                    ExceptionList.Add(em1);
+                    ExceptionList.Add(exceptionMessage);
                 }
         }
         #endregion
@@ -189,23 +189,23 @@ namespace CyleNo.Client.Integration
             // the dialog opens.
             var modifierPressed = Keyboard.IsKeyDown(Key.LeftCtrl) && Keyboard.IsKeyDown(Key.LeftShift);
             var loginSettings = new LoginSettings(Logger, _applicationId);
-            AuthenticationWindow aw = modifierPressed
+            AuthenticationWindow authenticationWindow = modifierPressed
                 ? new AuthenticationWindow(this, loginSettings)
                 : new AuthenticationWindow(ct => ApiCore.ConnectWithSingleSignOnAsync(loginSettings.ServerName, true, ct));
             if (parent is Window window)
-                aw.Owner = window;
-            else if (parent is nint i1)
+                authenticationWindow.Owner = window;
+            else if (parent is nint windowHandle)
             {
                 // Setting Owner on the helper sets the native owner handle of the dialog. The
                 // helper is not needed after that.
-                var helper = new System.Windows.Interop.WindowInteropHelper(aw) { Owner = i1 };
+                new System.Windows.Interop.WindowInteropHelper(authenticationWindow) { Owner = windowHandle };
             }
 
-            aw.App.Text = $"{ClientConnection.Config.ClientName} is waiting for Browser login...";
+            authenticationWindow.App.Text = $"{ClientConnection.Config.ClientName} is waiting for Browser login...";
             // ShowDialog blocks until the window closes, so the returned task is always already
             // complete.
-            aw.ShowDialog();
-            if (aw.Result == HttpStatusCode.OK)
+            authenticationWindow.ShowDialog();
+            if (authenticationWindow.Result == HttpStatusCode.OK)
             {
                 ServerName = loginSettings.ServerName;
                 // The user is validated before a team is picked, because SetFirstCurrentTeam runs
@@ -214,7 +214,7 @@ namespace CyleNo.Client.Integration
                 SetFirstCurrentTeam();
             }
             
-            return Task.FromResult(aw.Result);
+            return Task.FromResult(authenticationWindow.Result);
         }
 
         public override bool ConnectWithAccessTokenAndServerName(string accessToken, string serverName)
@@ -233,17 +233,17 @@ namespace CyleNo.Client.Integration
 
         public Task<HttpStatusCode> DisconnectAsync(object parent = null)
         {
-            var aw = new AuthenticationWindow(ct => DisconnectAsync(ct));
+            var authenticationWindow = new AuthenticationWindow(ct => DisconnectAsync(ct));
             if (parent is Window window)
-                aw.Owner = window;
-            else if (parent is nint i1)
+                authenticationWindow.Owner = window;
+            else if (parent is nint windowHandle)
             {
-                var helper = new System.Windows.Interop.WindowInteropHelper(aw) { Owner = i1 };
+                new System.Windows.Interop.WindowInteropHelper(authenticationWindow) { Owner = windowHandle };
             }
 
-            aw.App.Text = $"{ClientConnection.Config.ClientName} is waiting for Browser logout...";
-            aw.ShowDialog();
-            return Task.FromResult(aw.Result);
+            authenticationWindow.App.Text = $"{ClientConnection.Config.ClientName} is waiting for Browser logout...";
+            authenticationWindow.ShowDialog();
+            return Task.FromResult(authenticationWindow.Result);
         }
 
         public override async Task<HttpStatusCode> DisconnectAsync(CancellationToken ct)
@@ -262,9 +262,9 @@ namespace CyleNo.Client.Integration
             // raising TeamChanged.
             if (!Guid.TryParse(slugOrId, out var teamId))
             {
-                var t = ApiCore.GetTeam(slugOrId);
-                if (t == null) return;
-                teamId = t.Id;
+                var team = ApiCore.GetTeam(slugOrId);
+                if (team == null) return;
+                teamId = team.Id;
             }
             // The switch goes through the event, so EventHandlerCore_TeamChanged does the actual
             // lookup and assignment.
@@ -333,8 +333,8 @@ namespace CyleNo.Client.Integration
         /// <param name="caller"></param>
         public void AddExceptionMessage(Exception ex, [CallerMemberName]string caller = "")
         {
-            var em = new ExceptionMessage { Exception = ex, Caller = caller };
-            ExceptionList.Add(em);
+            var exceptionMessage = new ExceptionMessage { Exception = ex, Caller = caller };
+            ExceptionList.Add(exceptionMessage);
         }
 
         private void CreateSignalRCore(Guid projectId)
@@ -344,8 +344,8 @@ namespace CyleNo.Client.Integration
             // is made.
             if (string.IsNullOrEmpty(SignalRAppCode))
             {
-                var em1 = new ExceptionMessage { Caller = "CreateSignalRCore", Exception = new NullReferenceException("SignalRAppCode") };
-                ExceptionList.Add(em1);
+                var exceptionMessage = new ExceptionMessage { Caller = "CreateSignalRCore", Exception = new NullReferenceException("SignalRAppCode") };
+                ExceptionList.Add(exceptionMessage);
             }
             else if (SignalRCore != null)
             {

@@ -19,7 +19,7 @@ namespace CyleNo.Client.Integration.Login
                 login = loginWindow.ShowDialog();
             else
                 loginWindow.Dispatcher.Invoke(
-                    (Action) (() =>
+                    (() =>
                     {
                         login = loginWindow.ShowDialog();
                     }), DispatcherPriority.Send);

@@ -41,11 +41,11 @@ namespace CyleNo.Client.Integration.Login
                             _integrationBase.ApiCore.Connection.ApplicationId ==
                             Guid.Parse("00000000-0000-0000-0000-000000000004");
 
-        public LoginUserControl(LoginWindow loginWindow, IntegrationBase intBase)
+        public LoginUserControl(LoginWindow loginWindow, IntegrationBase integrationBase)
         {
             InitializeComponent();
             _loginWindow = loginWindow;
-            _integrationBase = intBase;
+            _integrationBase = integrationBase;
 
             string protocol = "https://";
 
@@ -236,7 +236,6 @@ namespace CyleNo.Client.Integration.Login
             _loginWindow.LoginSettings.Password = PasswordTextBox.Password;
             // These two assignments write each value back to itself and change nothing.
             _loginWindow.LoginSettings.ServerName = _loginWindow.LoginSettings.ServerName;
-            _loginWindow.LoginSettings.UserName = _loginWindow.LoginSettings.UserName;
             _loginWindow.LoginSettings.SavePassword = SaveSettingsCheckBox.IsChecked == true;
             _loginWindow.LoginSettings.RememberMe = RememberMeCheckBox.IsChecked == true;
 
@@ -338,10 +337,10 @@ namespace CyleNo.Client.Integration.Login
             if (layer != null)
             {
                 // Only add the adorner once.
-                var ads = layer.GetAdorners(PasswordTextBox);
+                var adorners = layer.GetAdorners(PasswordTextBox);
                 // The check looks for DefaultTextAdorner, so Loaded firing again does not stack a
                 // second placeholder.
-                if (ads == null || ads.FirstOrDefault(a => a is DefaultTextAdorner) == null)
+                if (adorners == null || adorners.FirstOrDefault(a => a is DefaultTextAdorner) == null)
                 {
                     _adorner = new PasswordBoxDefaultTextAdorner(PasswordTextBox, EmptyPassword, FontFamily);
                     layer.Add(_adorner);
@@ -389,17 +388,17 @@ namespace CyleNo.Client.Integration.Login
 
         private void Hyperlink_MouseEnter(object sender, MouseEventArgs e)
         {
-            if (sender is Hyperlink hl)
+            if (sender is Hyperlink hyperlink)
             {
-                hl.Foreground = _activeHyperlinkForeground;
+                hyperlink.Foreground = _activeHyperlinkForeground;
             }
         }
 
         private void Hyperlink_MouseLeave(object sender, MouseEventArgs e)
         {
-            if (sender is Hyperlink hl)
+            if (sender is Hyperlink hyperlink)
             {
-                hl.Foreground = _passiveHyperlinkForeground;
+                hyperlink.Foreground = _passiveHyperlinkForeground;
             }
         }
 

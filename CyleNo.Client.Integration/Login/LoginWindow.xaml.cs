@@ -21,19 +21,19 @@ namespace CyleNo.Client.Integration.Login
         private SolidColorBrush _activeHyperlinkForeground;
         internal LoginUserControl loginControl;
 
-        public LoginWindow(LoginSettings settings, IntegrationBase intBase)
+        public LoginWindow(LoginSettings settings, IntegrationBase integrationBase)
         {
             InitializeComponent();
 
             LoginSettings = settings;
-            _integrationBase = intBase;
+            _integrationBase = integrationBase;
             // Topmost is turned off when a native owner handle is given, because owning the window
             // keeps it above the host program.
             if (_integrationBase.OwnerWindowHandle != IntPtr.Zero)
             {
                 Topmost = false;
-                WindowInteropHelper wih = new WindowInteropHelper(this);
-                wih.Owner = _integrationBase.OwnerWindowHandle;
+                WindowInteropHelper interopHelper = new WindowInteropHelper(this);
+                interopHelper.Owner = _integrationBase.OwnerWindowHandle;
             }
             loginControl = new LoginUserControl(this, _integrationBase);
             // Runs after the control's own click handler from the markup, so LoginResult is
@@ -120,17 +120,17 @@ namespace CyleNo.Client.Integration.Login
 
         private void Hyperlink_MouseEnter(object sender, MouseEventArgs e)
         {
-            if (sender is Hyperlink hl)
+            if (sender is Hyperlink hyperlink)
             {
-                hl.Foreground = _activeHyperlinkForeground;
+                hyperlink.Foreground = _activeHyperlinkForeground;
             }
         }
 
         private void Hyperlink_MouseLeave(object sender, MouseEventArgs e)
         {
-            if (sender is Hyperlink hl)
+            if (sender is Hyperlink hyperlink)
             {
-                hl.Foreground = _passiveHyperlinkForeground;
+                hyperlink.Foreground = _passiveHyperlinkForeground;
             }
         }
     }
