@@ -56,7 +56,7 @@ namespace CyleNo.Client.WebControls.WPF
         internal string        _portalAddress = null;
 
         private object _lockReInit = new object();
-        private bool   _ReInitIsProcessingFailedProcess = false;
+        private bool   _reInitIsProcessingFailedProcess = false;
         /// <summary>
         /// Set only after a successful initialisation. Dispose uses it to decide whether handlers
         /// were subscribed.
@@ -121,9 +121,9 @@ namespace CyleNo.Client.WebControls.WPF
         public CyleNoUserControl()
         {}
 
-		public CyleNoUserControl(IntegrationBase intBase)
+		public CyleNoUserControl(IntegrationBase integrationBase)
 		{
-			_integrationBase = intBase;
+			_integrationBase = integrationBase;
 			_application = _integrationBase.ApiCore.Application;
 		}
 
@@ -414,20 +414,20 @@ namespace CyleNo.Client.WebControls.WPF
 						// Matches the text literally. data must begin with {"url":" with no
 						// spaces, and the first "} found is cut out, so {"url":"X"} leaves X. Any
 						// other layout returns without opening anything.
-						string tmp = "{\"url\":\"";
-						string tmp2 = "\"}";
+						string prefix = "{\"url\":\"";
+						string suffix = "\"}";
 
-						int pos = data.IndexOf(tmp, StringComparison.Ordinal);
+						int pos = data.IndexOf(prefix, StringComparison.Ordinal);
 						if (pos == 0)
-							data = data.Remove(0, tmp.Length);
+							data = data.Remove(0, prefix.Length);
 						else
 							return;
 
 						// Removes the first "} found, which need not be at the end; any text after
 						// it stays in data.
-						pos = data.IndexOf(tmp2, StringComparison.Ordinal);
+						pos = data.IndexOf(suffix, StringComparison.Ordinal);
 						if (pos >= 0)
-							data = data.Remove(pos, tmp2.Length);
+							data = data.Remove(pos, suffix.Length);
 						else
 							return;
 
@@ -844,14 +844,14 @@ namespace CyleNo.Client.WebControls.WPF
 
                 lock (_lockReInit)
                 {
-                    if (_ReInitIsProcessingFailedProcess)
+                    if (_reInitIsProcessingFailedProcess)
                     {
 						DebugTracing("ReinitIfSelectedByUser - is still in processing. Early return.");
                         return;
                     }
-                    _ReInitIsProcessingFailedProcess = true;
+                    _reInitIsProcessingFailedProcess = true;
 					
-					DebugTracing($"ReinitIfSelectedByUser - Started processing... (Processing :{_ReInitIsProcessingFailedProcess} - Reason : {kind} )");
+					DebugTracing($"ReinitIfSelectedByUser - Started processing... (Processing :{_reInitIsProcessingFailedProcess} - Reason : {kind} )");
                 }
 
                 // Taking id, current WebView may be used later, while new WebView reloads...
@@ -859,10 +859,10 @@ namespace CyleNo.Client.WebControls.WPF
 				WebView2 oldWebview = _webView2;
                 
 				DebugTracing($"Waiting to browser process {processId} : started");
-                Process p = Process.GetProcessById(processId);
-				p.WaitForExit(1000);
-				p.Kill();
-				p.WaitForExit();
+                Process browserProcess = Process.GetProcessById(processId);
+				browserProcess.WaitForExit(1000);
+				browserProcess.Kill();
+				browserProcess.WaitForExit();
                 DebugTracing($"Waiting to browser process {processId} : finished");
 
 
@@ -877,8 +877,8 @@ namespace CyleNo.Client.WebControls.WPF
 
                 lock (_lockReInit)
                 {
-                    _ReInitIsProcessingFailedProcess = false;
-                    DebugTracing($"ReinitIfSelectedByUser - Finished. (Processing :{_ReInitIsProcessingFailedProcess})");
+                    _reInitIsProcessingFailedProcess = false;
+                    DebugTracing($"ReinitIfSelectedByUser - Finished. (Processing :{_reInitIsProcessingFailedProcess})");
                 }
             }
         }

@@ -1,5 +1,9 @@
+using System;
+
 namespace CyleNo.Client.WebControls.WPF
 {
+    public class WebViewRecreatedArgs : EventArgs { }
+
     /// <summary>
     /// Signature for handlers notified after the web view is recreated.
     /// </summary>

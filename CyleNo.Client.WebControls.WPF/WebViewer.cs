@@ -33,7 +33,7 @@ namespace CyleNo.Client.WebControls.WPF
         /// <summary>
         /// Constructor of the Webviewer WPF Control
         /// </summary>
-        public WebViewer(IntegrationBase intBase) : base(intBase)
+        public WebViewer(IntegrationBase integrationBase) : base(integrationBase)
         {
 
             // Must run before InitializeWebControl, because WebControl is only assigned by

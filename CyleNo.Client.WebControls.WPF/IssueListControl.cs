@@ -36,8 +36,8 @@ namespace CyleNo.Client.WebControls.WPF
         /// <summary>
         /// ctor internal use only
         /// </summary>
-        /// <param name="intBase">IntegrationBase</param>
-        public IssueListControl(IntegrationBase intBase): base(intBase)
+        /// <param name="integrationBase">IntegrationBase</param>
+        public IssueListControl(IntegrationBase integrationBase): base(integrationBase)
         {
             InitializeComponent();
             InitializeWebControl(WebControl, true);

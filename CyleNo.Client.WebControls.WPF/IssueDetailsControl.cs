@@ -37,8 +37,8 @@ namespace CyleNo.Client.WebControls.WPF
         /// <summary>
         /// ctor internal use only
         /// </summary>
-        /// <param name="intBase">IntegrationBase</param>
-        public IssueDetailsControl(IntegrationBase intBase): base(intBase)
+        /// <param name="integrationBase">IntegrationBase</param>
+        public IssueDetailsControl(IntegrationBase integrationBase): base(integrationBase)
         {
             InitializeComponent();
             InitializeWebControl(WebControl,true);

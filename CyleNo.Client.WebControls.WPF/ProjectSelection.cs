@@ -51,8 +51,8 @@ namespace CyleNo.Client.WebControls.WPF
         /// <summary>
         /// ctor internal use only
         /// </summary>
-        /// <param name="intBase">IntegrationBase</param>
-        public ProjectSelection(IntegrationBase intBase) : base(intBase)
+        /// <param name="integrationBase">IntegrationBase</param>
+        public ProjectSelection(IntegrationBase integrationBase) : base(integrationBase)
         {
             Initialize(600, 800, "ProjectSelection", null);
             NavigateToControl();
@@ -61,11 +61,11 @@ namespace CyleNo.Client.WebControls.WPF
         /// <summary>
         /// ctor to create a new instance for uses in WPF native applications
         /// </summary>
-        /// <param name="intBase">IntegrationBase</param>
+        /// <param name="integrationBase">IntegrationBase</param>
         /// <param name="height">App Main height</param>
         /// <param name="width">App Main Width</param>
         /// <param name="title">App Main Title</param>
-        public ProjectSelection(IntegrationBase intBase, Int32 height, Int32 width, String title, ImageSource icon) : base(intBase)
+        public ProjectSelection(IntegrationBase integrationBase, Int32 height, Int32 width, String title, ImageSource icon) : base(integrationBase)
         {
             Initialize(height, width, title, icon);
             NavigateToControl();
@@ -134,9 +134,9 @@ namespace CyleNo.Client.WebControls.WPF
             // Closed events from any window other than this one are ignored.
             if (!Equals(window, _projectSelectionWindow)) return;
 
-            var projectSel = window?.Content as ProjectSelection;
+            var projectSelection = window?.Content as ProjectSelection;
             // Disposing the content also unhooks ClientConnected through Dispose.
-            projectSel?.Dispose();
+            projectSelection?.Dispose();
 
             if (_projectSelectionWindow != null) _projectSelectionWindow.Closed -= OnProjectSelectionWindow_Closed;
             _integrationBase.EventHandlerCore.ProjectChanged -= EventHandlerOnProjectChanged;
@@ -180,8 +180,8 @@ namespace CyleNo.Client.WebControls.WPF
         public async Task SetCurrentTeamInWebControl(String teamId)
         {
             var args = @"window.CyleNo.Portal.sendMessage(""TeamSelected"",{ ""id"" : " + JsonConvert.ToString(teamId) + @"});";
-            var getAsync = await WebControl.ExecuteScriptAsync(args);
-            if (!String.IsNullOrEmpty(getAsync))
+            var result = await WebControl.ExecuteScriptAsync(args);
+            if (!String.IsNullOrEmpty(result))
             {
             }
         }
@@ -220,8 +220,8 @@ namespace CyleNo.Client.WebControls.WPF
                 if (!IsWebViewValid(WebControl)) return;
                 try
                 {
-                    Object getAsync = await WebControl.CoreWebView2.ExecuteScriptAsync("window.CyleNo.Portal.getCurrentTeam()");
-                    if (getAsync is String team) _integrationBase.EventHandlerCore.OnTeamChanged(new CyleNoEventArgs { Id = Guid.Parse(JsonConvert.DeserializeObject<String>(team)) });
+                    Object result = await WebControl.CoreWebView2.ExecuteScriptAsync("window.CyleNo.Portal.getCurrentTeam()");
+                    if (result is String team) _integrationBase.EventHandlerCore.OnTeamChanged(new CyleNoEventArgs { Id = Guid.Parse(JsonConvert.DeserializeObject<String>(team)) });
                 }
                 catch (Exception e)
                 {

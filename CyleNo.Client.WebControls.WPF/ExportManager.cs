@@ -6,8 +6,6 @@ using Microsoft.Web.WebView2.Core;
 
 namespace CyleNo.Client.WebControls.WPF
 {
-    public class WebViewRecreatedArgs : EventArgs { }
-
     /// <summary>
     /// CyleNo Webinterface ExportManager
     /// </summary>
@@ -35,8 +33,8 @@ namespace CyleNo.Client.WebControls.WPF
         /// <summary>
         /// ctor internal use only
         /// </summary>
-        /// <param name="intBase">IntegrationBase</param>
-        public ExportManager(IntegrationBase intBase) : base(intBase)
+        /// <param name="integrationBase">IntegrationBase</param>
+        public ExportManager(IntegrationBase integrationBase) : base(integrationBase)
         {
             InitializeComponent();
             InitializeWebControl(WebControl, true);
