@@ -191,13 +191,13 @@ namespace CyleNo.Sdk.Api
                 throw ex;
             }
 
-            ExceptionMessage exm = new ExceptionMessage()
+            ExceptionMessage exceptionMessage = new ExceptionMessage()
             {
                 Exception = ex,
                 Caller = caller
             };
 
-            ExceptionList.Add(exm);
+            ExceptionList.Add(exceptionMessage);
         }
 
         /// <summary>
@@ -296,10 +296,10 @@ namespace CyleNo.Sdk.Api
             try
             {
                 Connection.Host = serverName;
-                TokenInfoResponse tokenInforesponse = Connection.GetTokenInfo();
+                TokenInfoResponse tokenInfo = Connection.GetTokenInfo();
 
                 // A token with no user id counts as no session, and the user info call is skipped.
-                return tokenInforesponse == null || string.IsNullOrEmpty(tokenInforesponse.UserId) ? null : Connection.GetUserInfo();
+                return tokenInfo == null || string.IsNullOrEmpty(tokenInfo.UserId) ? null : Connection.GetUserInfo();
             }
             catch (ConnectionException cex)
             {
@@ -343,8 +343,8 @@ namespace CyleNo.Sdk.Api
         public string RequestCrossToken()
         {
             // Not wrapped in try/catch, so failures propagate directly.
-            AuthenticationCrossTokenResponse crosstoken = Connection.RequestCrossToken();
-            return crosstoken?.CrossToken;
+            AuthenticationCrossTokenResponse crossToken = Connection.RequestCrossToken();
+            return crossToken?.CrossToken;
         }
 
         /// <summary>

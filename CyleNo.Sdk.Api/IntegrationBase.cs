@@ -238,8 +238,8 @@ namespace CyleNo.Sdk.Api
                     // Uses the default client connection, because no authenticated connection
                     // exists before the server name is known.
                     var result = GenericProxies.RestGet<JObject>(ClientConnection.Default, configPath);
-                    if (Enum.TryParse<CyleNoEnvironment>(result["Environment"].Value<string>(), out var bpEnvironment))
-                        this.CyleNoEnvironment = bpEnvironment;
+                    if (Enum.TryParse<CyleNoEnvironment>(result["Environment"].Value<string>(), out var environment))
+                        this.CyleNoEnvironment = environment;
                     // Assigned only after the configuration request succeeds. An environment name
                     // that does not parse still stores the name and keeps the old environment.
                     _serverName = value;

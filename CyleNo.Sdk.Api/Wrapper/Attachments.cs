@@ -99,12 +99,12 @@ namespace CyleNo.Sdk.Api.Wrapper
                 {
                     // Takes the name from the path, so C:\Temp\Test.pdf gives Test.pdf. This
                     // throws for an invalid path, and the upload then returns null.
-                    FileInfo fi = new FileInfo(filename);
-                    name = fi.Name;
+                    FileInfo fileInfo = new FileInfo(filename);
+                    name = fileInfo.Name;
                 }
                 // Guid.Empty means no folder: either none was named or no match was found.
-                Guid resObjectId = DocumentFolder(relatedObjectId, documentFolder);
-                attachment = TeamSession.PostObjectAttachment(relatedObjectId, filename, name, data, resObjectId);
+                Guid folderId = DocumentFolder(relatedObjectId, documentFolder);
+                attachment = TeamSession.PostObjectAttachment(relatedObjectId, filename, name, data, folderId);
             }
             catch (Exception ex)
             {
@@ -116,8 +116,8 @@ namespace CyleNo.Sdk.Api.Wrapper
         {
             try
             {
-                Guid resObjectId = DocumentFolder(relatedObjectId, documentFolder);
-                return TeamSession.PostAttachment(relatedObjectId, filename, data, type, resObjectId)  ;
+                Guid folderId = DocumentFolder(relatedObjectId, documentFolder);
+                return TeamSession.PostAttachment(relatedObjectId, filename, data, type, folderId)  ;
             }
             catch (Exception ex)
             {
@@ -173,10 +173,10 @@ namespace CyleNo.Sdk.Api.Wrapper
                     return child.Id;
                 if (child.Children == null || !child.Children.Any()) continue;
                 var result = SearchItem(child.Children, name);
-                if (result != System.Guid.Empty)
+                if (result != Guid.Empty)
                     return result;
             }
-            return System.Guid.Empty;
+            return Guid.Empty;
         }
 
         /// <summary>

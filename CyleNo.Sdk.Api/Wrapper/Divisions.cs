@@ -194,8 +194,7 @@ namespace CyleNo.Sdk.Api.Wrapper
                 if (model.InputType != ImportType.IFC_IMPORT || string.IsNullOrEmpty(model.Url))
                     throw new Exception("Model contains no Ifc file");
                 //Download Ifc File    
-                byte[] modelData = TeamSession.DownloadData("divisions", divisionId);
-                return modelData;
+                return TeamSession.DownloadData("divisions", divisionId);
             }
             catch (Exception ex)
             {
@@ -214,8 +213,7 @@ namespace CyleNo.Sdk.Api.Wrapper
             try
             {
                 //Download Model File    
-                byte[] modelData = TeamSession.DownloadData("divisions", divisionId, args);
-                return modelData;
+                return TeamSession.DownloadData("divisions", divisionId, args);
             }
             catch (Exception ex)
             {

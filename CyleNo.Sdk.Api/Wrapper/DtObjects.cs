@@ -363,11 +363,11 @@ namespace CyleNo.Sdk.Api.Wrapper
         /// Get Objects by ID
         /// </summary>
         /// <param name="objectId"></param>
-        public List<DtObject> GetDtObjectsById(List<Guid> objectId)
+        public List<DtObject> GetDtObjectsById(List<Guid> objectIds)
         {
             try
             {
-                return TeamSession.GetDtObjectsById(objectId);
+                return TeamSession.GetDtObjectsById(objectIds);
             }
             catch (Exception e)
             {
@@ -380,11 +380,11 @@ namespace CyleNo.Sdk.Api.Wrapper
         /// Get Objects by ID with attribute
         /// </summary>
         /// <param name="objectId"></param>
-        public List<DtObject> GetDtObjectsWithPropertiesById(List<Guid> objectId)
+        public List<DtObject> GetDtObjectsWithPropertiesById(List<Guid> objectIds)
         {
             try
             {
-                return TeamSession.GetDtObjectsWithPropertiesById(objectId);
+                return TeamSession.GetDtObjectsWithPropertiesById(objectIds);
             }
             catch (Exception e)
             {
@@ -431,11 +431,11 @@ namespace CyleNo.Sdk.Api.Wrapper
         /// <summary>
         /// Post new BimObject
         /// </summary>
-        public DtObject PostObject(DtObject objectId)
+        public DtObject PostObject(DtObject dtObject)
         {
             try
             {
-                return TeamSession.PostObject(objectId);
+                return TeamSession.PostObject(dtObject);
             }
             catch (Exception e)
             {
@@ -449,11 +449,11 @@ namespace CyleNo.Sdk.Api.Wrapper
         /// </summary>
         /// <param name="objectId">The objects unigue id</param>
         /// <param name="callBack">This method will be called after the communication with server is done</param>
-        public void PostObjectAsync(DtObject objectId, RestCallBack<DtObject> callBack)
+        public void PostObjectAsync(DtObject dtObject, RestCallBack<DtObject> callBack)
         {
             try
             {
-                TeamSession.PostObjectAsync(objectId, callBack);
+                TeamSession.PostObjectAsync(dtObject, callBack);
             }
             catch (Exception e)
             {
@@ -480,11 +480,11 @@ namespace CyleNo.Sdk.Api.Wrapper
         /// <summary>
         /// Update an existing BimObject
         /// </summary>
-        public HttpStatusCode PutObject(DtObject objectId)
+        public HttpStatusCode PutObject(DtObject dtObject)
         {
             try
             {
-                return TeamSession.PutObject(objectId);
+                return TeamSession.PutObject(dtObject);
             }
             catch (ConnectionException cex)
             {
@@ -498,11 +498,11 @@ namespace CyleNo.Sdk.Api.Wrapper
         /// </summary>
         /// <param name="objectId">The objects unigue id</param>
         /// <param name="callBack">This method will be called after the communication with server is done</param>
-        public void PutObjectAsync(DtObject objectId, RestCallBackStatusCode callBack)
+        public void PutObjectAsync(DtObject dtObject, RestCallBackStatusCode callBack)
         {
             try
             {
-                TeamSession.PutObjectAsync(objectId, callBack);
+                TeamSession.PutObjectAsync(dtObject, callBack);
             }
             catch (Exception e)
             {

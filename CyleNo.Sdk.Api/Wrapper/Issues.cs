@@ -18,7 +18,7 @@ namespace CyleNo.Sdk.Api.Wrapper
     /// </summary>
     public class Issues: BaseWrapper
     {
-        public Issues(Api.Core apiCore) : base(apiCore) { }
+        public Issues(Core apiCore) : base(apiCore) { }
         /// <summary>
         /// Only ConnectionException is caught here, so any other exception reaches the caller; the
         /// status code it carries is returned in place of a response.
@@ -93,9 +93,9 @@ namespace CyleNo.Sdk.Api.Wrapper
                 return new List<DtoIssue>(0);
             }
         }
-        public DtoShortIssue PostProjectShortIssue(Guid projectId, DtoShortIssue issueId)
+        public DtoShortIssue PostProjectShortIssue(Guid projectId, DtoShortIssue issue)
         {
-            try { return TeamSession.PostProjectIssue(projectId, issueId); }
+            try { return TeamSession.PostProjectIssue(projectId, issue); }
             catch (Exception ex) {
                 APICore.AddExceptionMessage(ex, nameof(PostProjectShortIssue));
                 return null;
@@ -194,7 +194,7 @@ namespace CyleNo.Sdk.Api.Wrapper
             {
                 var issue= TeamSession.GetDtoIssue(issueId);
                 if (issue?.Scene == null) return null;
-                var scene = (DtoScene)JsonConvert.DeserializeObject(issue.Scene, typeof(DtoScene));
+                var scene = JsonConvert.DeserializeObject<DtoScene>(issue.Scene);
                 if (string.IsNullOrEmpty(scene?.Thumbnail)) return null;
                 // Keeps only the text after the first comma. A thumbnail with no comma throws
                 // IndexOutOfRangeException, which the catch below turns into null.
@@ -253,7 +253,7 @@ namespace CyleNo.Sdk.Api.Wrapper
                 // A missing scene means no selection, so an empty list is returned rather than
                 // null.
                 if (issue?.Scene == null) return new List<Guid>();
-                var scene = (DtoScene)JsonConvert.DeserializeObject(issue.Scene, typeof(DtoScene));
+                var scene = JsonConvert.DeserializeObject<DtoScene>(issue.Scene);
                 var result = scene?.Objects?.Selected?.ToList();
                 return result ?? new List<Guid>();
             }
@@ -270,12 +270,12 @@ namespace CyleNo.Sdk.Api.Wrapper
                 var issue = TeamSession.GetDtoIssue(issueId);
                 if (issue == null) return HttpStatusCode.NotFound;
                 var scene = GetScene(issue);
-                var objectsIds = scene.Objects?.Selected?.ToList() ?? new List<Guid>(1);
+                var selectedIds = scene.Objects?.Selected?.ToList() ?? new List<Guid>(1);
                 // Adding an id that is already selected leaves the list unchanged but still puts
                 // the issue.
-                if (!objectsIds.Contains(objectId)) objectsIds.Add(objectId);
+                if (!selectedIds.Contains(objectId)) selectedIds.Add(objectId);
                 if (scene.Objects == null) scene.Objects = new DtoSceneObjects();
-                scene.Objects.Selected = objectsIds.ToArray();
+                scene.Objects.Selected = selectedIds.ToArray();
                 issue.Scene = JsonConvert.SerializeObject(scene);
                 return TeamSession.PutDtoIssue(issue);
             }
@@ -296,23 +296,23 @@ namespace CyleNo.Sdk.Api.Wrapper
                 var issue = TeamSession.GetDtoIssue(issueId);
                 if (issue == null) return HttpStatusCode.NotFound;
                 var scene = GetScene(issue);
-                var objectsIds = scene.Objects?.Selected?.ToList() ?? new List<Guid>(1);
+                var selectedIds = scene.Objects?.Selected?.ToList() ?? new List<Guid>(1);
                 if (deleteSelectedObjects)
                 {
-                    objectsIds.Clear();
-                    objectsIds.AddRange(objectIds);
+                    selectedIds.Clear();
+                    selectedIds.AddRange(objectIds);
                 }
-                else if(objectsIds.Count > 0)
+                else if(selectedIds.Count > 0)
                 {
                     // add objects that are missing
-                    var guids = objectsIds.ToDictionary(g => g, g => g);
+                    var guids = selectedIds.ToDictionary(g => g, g => g);
                     var missingObjectIds = objectIds.Where(g => !guids.ContainsKey(g));
-                    objectsIds.AddRange(missingObjectIds);
+                    selectedIds.AddRange(missingObjectIds);
                 }
-                else objectsIds.AddRange(objectIds);
+                else selectedIds.AddRange(objectIds);
 
                 if (scene.Objects == null) scene.Objects = new DtoSceneObjects();
-                scene.Objects.Selected = objectsIds.ToArray();
+                scene.Objects.Selected = selectedIds.ToArray();
                 issue.Scene = JsonConvert.SerializeObject(scene);
                 return TeamSession.PutDtoIssue(issue);
             }
@@ -329,13 +329,13 @@ namespace CyleNo.Sdk.Api.Wrapper
                 var issue = TeamSession.GetDtoIssue(issueId);
                 if (issue == null) return HttpStatusCode.NotFound;
                 var scene = GetScene(issue);
-                var objectsIds = scene.Objects?.Selected?.ToList() ?? new List<Guid>();
+                var selectedIds = scene.Objects?.Selected?.ToList() ?? new List<Guid>();
                 // Returns NotFound without any request when the id is not selected, so nothing is
                 // written.
-                if (!objectsIds.Contains(objectId)) return HttpStatusCode.NotFound;
-                if (!objectsIds.Remove(objectId)) return HttpStatusCode.NotFound;
+                if (!selectedIds.Contains(objectId)) return HttpStatusCode.NotFound;
+                if (!selectedIds.Remove(objectId)) return HttpStatusCode.NotFound;
                 if (scene.Objects == null) scene.Objects = new DtoSceneObjects();
-                scene.Objects.Selected = objectsIds.ToArray();
+                scene.Objects.Selected = selectedIds.ToArray();
                 issue.Scene = JsonConvert.SerializeObject(scene);
                 return TeamSession.PutDtoIssue(issue);
             }
@@ -357,7 +357,7 @@ namespace CyleNo.Sdk.Api.Wrapper
                 var issue = TeamSession.GetDtoIssue(issueId);
                 // Returns null both when the issue is missing and when it has no scene or camera.
                 if (issue?.Scene == null) return null;
-                var scene = (DtoScene)JsonConvert.DeserializeObject(issue.Scene, typeof(DtoScene));
+                var scene = JsonConvert.DeserializeObject<DtoScene>(issue.Scene);
 
                 return scene.Camera == null ? null : CameraBuilder.CreatePerspectiveCameraFromDtoSceneCamera(scene.Camera);
             }
@@ -428,7 +428,7 @@ namespace CyleNo.Sdk.Api.Wrapper
         /// </summary>
         private DtoScene GetScene(DtoIssue issue)
         {
-            var scene = string.IsNullOrEmpty(issue.Scene) ? new DtoScene() : (DtoScene)JsonConvert.DeserializeObject(issue.Scene, typeof(DtoScene));
+            var scene = string.IsNullOrEmpty(issue.Scene) ? new DtoScene() : JsonConvert.DeserializeObject<DtoScene>(issue.Scene);
             return scene ?? new DtoScene();
         }
     }
