@@ -41,8 +41,8 @@ namespace CyleNo.Sdk.Utilities
         /// </summary>
         public ConnectionException(HttpRestException ex) : base(ex.Message, ex)
         {
-            HttpStatusCode? i = ex.GetStatusCode();
-            if (i.HasValue) StatusCode = i.Value;
+            HttpStatusCode? statusCode = ex.GetStatusCode();
+            if (statusCode.HasValue) StatusCode = statusCode.Value;
         }
 
         [SecurityPermission(SecurityAction.Demand, SerializationFormatter = true)]

@@ -74,13 +74,12 @@ namespace CyleNo.Sdk.Utilities.V2
         {
             // The finalizer may run on any thread, so the log is closed under the same lock that
             // Log and Loggger use.
-            var key = _logLock;
             try
             {
                 // Stops the refresh timer so its callback cannot fire on a finalized object.
                 m_Timer?.Dispose();
                 if (m_Log == null) return;
-                lock (key)
+                lock (_logLock)
                 {
                     m_Log.Flush();
                     m_Log.Close();
@@ -100,8 +99,7 @@ namespace CyleNo.Sdk.Utilities.V2
             // No-op until a writer is assigned through Loggger.
             if (m_Log == null) return;
 
-            var key = _logLock;
-            lock (key)
+            lock (_logLock)
             {
                 try
                 {
@@ -109,9 +107,9 @@ namespace CyleNo.Sdk.Utilities.V2
                     // instead of reaching the caller.
                     m_Log.WriteLine(message);
                 }
-                catch (ObjectDisposedException ee)
+                catch (ObjectDisposedException exception)
                 {
-                    Trace.WriteLine(ee.Message);
+                    Trace.WriteLine(exception.Message);
                 }
             }
         }
@@ -179,8 +177,7 @@ namespace CyleNo.Sdk.Utilities.V2
         {
             var settings = GetOidcSettings();
             var authenticationAdapter = new WebAuthenticationAdapter(settings);
-            var response = await AuthorizeAsync(openBrowserIfNeeded, authenticationAdapter, settings, cancellationToken);
-            return response;
+            return await AuthorizeAsync(openBrowserIfNeeded, authenticationAdapter, settings, cancellationToken);
         }
 
         public async Task<HttpStatusCode> AuthorizeViaLoginPasswordAsync(string login, string password)
@@ -191,8 +188,7 @@ namespace CyleNo.Sdk.Utilities.V2
             var settings = GetDirectOidcSettings();
             var authenticationAdapter = new DirectAccessGrantAuthenticationAdapter(settings).SetCredentials(login,
                 password);
-            var response = await AuthorizeAsync(true, authenticationAdapter, settings, CancellationToken.None);
-            return response;
+            return await AuthorizeAsync(true, authenticationAdapter, settings, CancellationToken.None);
         }
 
         /// <summary>
@@ -419,8 +415,7 @@ namespace CyleNo.Sdk.Utilities.V2
                 throw new ConnectionException(e);
             }
 
-            var result = listDivisions;
-            return result;
+            return listDivisions;
         }
 
         /// <summary>
@@ -464,8 +459,7 @@ namespace CyleNo.Sdk.Utilities.V2
             get => m_Log;
             set
             {
-                var key = _logLock;
-                lock (key)
+                lock (_logLock)
                 {
                     m_Log = value;
                 }
@@ -473,7 +467,7 @@ namespace CyleNo.Sdk.Utilities.V2
         }
 
         // ReSharper disable once InconsistentNaming
-        protected void CheckConnection(object? o)
+        protected void CheckConnection(object? state)
         {
             TaskHelpers.RunSync(() => AuthorizeViaSingleSignOnAsync(false));
         }
@@ -482,7 +476,7 @@ namespace CyleNo.Sdk.Utilities.V2
         /// Timer callback: an unhandled exception on a timer thread ends the process, so every
         /// failure is only logged.
         /// </summary>
-        private void CheckConnectionSafe(object? o)
+        private void CheckConnectionSafe(object? state)
         {
             try
             {
