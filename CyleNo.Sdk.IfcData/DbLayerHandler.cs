@@ -63,28 +63,28 @@ namespace CyleNo.Sdk.IfcData
         {
             LayerGuids = new Dictionary<string, Guid>();
             FieldInfo[] allFields = typeof(DbLayer).GetFields();
-            foreach (FieldInfo fi in allFields)
+            foreach (FieldInfo field in allFields)
             {
-                DescriptionExAttribute[] attributes = (DescriptionExAttribute[])fi.GetCustomAttributes(typeof(DescriptionExAttribute),
+                DescriptionExAttribute[] attributes = (DescriptionExAttribute[])field.GetCustomAttributes(typeof(DescriptionExAttribute),
                     false);
-                LayerGuids.Add(fi.Name, attributes.Length > 0 ? attributes[0].GuidValue : Guid.Empty);
+                LayerGuids.Add(field.Name, attributes.Length > 0 ? attributes[0].GuidValue : Guid.Empty);
             }
         }
 
         /// <summary>
         /// Normally served from the cache. A value that is not a declared member, such as
-        /// (DbLayer)999, gets a string that names no field, so fi is null and Guid.Empty is
+        /// (DbLayer)999, gets a string that names no field, so field is null and Guid.Empty is
         /// returned.
         /// </summary>
         public static Guid GetDiscipline(DbLayer value)
         {
             if (LayerGuids.ContainsKey(value.ToString())) return LayerGuids[value.ToString()];
 
-            FieldInfo fi = value.GetType().GetField(value.ToString());
+            FieldInfo field = value.GetType().GetField(value.ToString());
 
-            if (fi == null) return Guid.Empty;
+            if (field == null) return Guid.Empty;
 
-            DescriptionExAttribute[] attributes = (DescriptionExAttribute[])fi.GetCustomAttributes(typeof(DescriptionExAttribute),
+            DescriptionExAttribute[] attributes = (DescriptionExAttribute[])field.GetCustomAttributes(typeof(DescriptionExAttribute),
                 false);
             return attributes.Length > 0 ? attributes[0].GuidValue : Guid.Empty;
         }
@@ -94,15 +94,15 @@ namespace CyleNo.Sdk.IfcData
         /// default(DbLayer). For a declared zero member, that member's hierarchy id is returned
         /// rather than null.
         /// </summary>
-        public static string GetHierrarchyId(Guid dis)
+        public static string GetHierrarchyId(Guid discipline)
         {
-            DbLayer layer = GetLayer(dis);
+            DbLayer layer = GetLayer(discipline);
 
-            FieldInfo fi = layer.GetType().GetField(layer.ToString());
+            FieldInfo field = layer.GetType().GetField(layer.ToString());
 
-            if (fi == null) return null;
+            if (field == null) return null;
 
-            DescriptionExAttribute[] attributes = (DescriptionExAttribute[])fi.GetCustomAttributes(typeof(DescriptionExAttribute),
+            DescriptionExAttribute[] attributes = (DescriptionExAttribute[])field.GetCustomAttributes(typeof(DescriptionExAttribute),
                 false);
             return attributes.Length > 0 ? attributes[0].TypeHierarchyId : null;
         }

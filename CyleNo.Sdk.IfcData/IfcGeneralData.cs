@@ -26,10 +26,10 @@ namespace CyleNo.Sdk.IfcData
             public long IntervalBegin;
             public long IntervalEnd;
 
-            public ProgressInterval(long intbeg, long intend)
+            public ProgressInterval(long intervalBegin, long intervalEnd)
             {
-                IntervalBegin = intbeg;
-                IntervalEnd = intend;
+                IntervalBegin = intervalBegin;
+                IntervalEnd = intervalEnd;
             }
         }
 
@@ -84,8 +84,8 @@ namespace CyleNo.Sdk.IfcData
                     // GetFields() with no flags returns public instance and static fields, so
                     // const fields are included. Static fields declared on a base class are not,
                     // because FlattenHierarchy is not requested.
-                    FieldInfo[] x = names.GetFields();
-                    foreach (FieldInfo item in x)
+                    FieldInfo[] fields = names.GetFields();
+                    foreach (FieldInfo item in fields)
                     {
                         // Only string-typed fields count. A public non-string field added to a
                         // derived class is ignored, and a public string field would be added even
