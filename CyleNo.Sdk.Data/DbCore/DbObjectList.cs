@@ -52,11 +52,10 @@ namespace CyleNo.Sdk.Data.DbCore
             // entries with empty keys and null types.
             if (UseManagedCompatibilityMode)
             {
-                var de = new DbElement();
-                return de;
+                return new DbElement();
             }
             // lade elementTyp
-            var attrs = type.GetCustomAttributes(typeof(DbTypeAttribute), false); ;
+            var attrs = type.GetCustomAttributes(typeof(DbTypeAttribute), false);
             foreach (var attr in attrs)
             {
                 var attribute = attr as DbTypeAttribute;
@@ -78,8 +77,7 @@ namespace CyleNo.Sdk.Data.DbCore
         /// </summary>
         public static List<DbElement> ElementList()
         {
-            var list = Objects.ToList();
-            return list;
+            return Objects.ToList();
         }
 
         /// <summary>
@@ -102,12 +100,12 @@ namespace CyleNo.Sdk.Data.DbCore
                 // failure to write the log is ignored.
                 types = e.Types.Where(t => t != null).ToArray();
 
-                string code = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
-                code += @"\Allplan\bim+\Logs";
-                if(!Directory.Exists(code)) Directory.CreateDirectory(code);
-                if (Directory.Exists(code))
+                string logFolder = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
+                logFolder += @"\Allplan\bim+\Logs";
+                if(!Directory.Exists(logFolder)) Directory.CreateDirectory(logFolder);
+                if (Directory.Exists(logFolder))
                 {
-                    string path = System.IO.Path.Combine(code, Guid.NewGuid() + ".txt");
+                    string path = Path.Combine(logFolder, Guid.NewGuid() + ".txt");
                     try
                     {
                         File.WriteAllLines(path, strings);
@@ -145,16 +143,16 @@ namespace CyleNo.Sdk.Data.DbCore
 
             // Fill ElementList from IfcEntities
             var ifcObjectTypes = IfcStaticData.GetAllIfcObjects();
-            foreach (var ifcobject in ifcObjectTypes)
+            foreach (var ifcObject in ifcObjectTypes)
             {
                 // Entities that stand for another IFC id get no class of their own.
-                if (ifcobject.RepresentIfcId != Guid.Empty) continue;
+                if (ifcObject.RepresentIfcId != Guid.Empty) continue;
 
                 // An id already registered by a shown class takes precedence over the generated
                 // type.
-                if (ExistTypeId(ifcobject.IfcId)) continue;
+                if (ExistTypeId(ifcObject.IfcId)) continue;
 
-                var name = ifcobject.IfcName;
+                var name = ifcObject.IfcName;
                 // Strips the "Ifc" prefix, e.g. "IfcWall" becomes "Wall"; a name shorter than
                 // three characters throws here.
                 if (name.Substring(0, 3) == "Ifc")
@@ -165,16 +163,16 @@ namespace CyleNo.Sdk.Data.DbCore
                 if (ExistTypeName(name))
                 {
                     // loads type and id only to throw an exception
-                    var oldtype = GetType(name);
+                    var oldType = GetType(name);
                     // The same short name under a different id is treated as a fatal conflict.
-                    var oldid = GetKey(oldtype);
-                    throw new ApplicationException($"The given element name {name} is defined for two independent id's (id1 = {oldid}; id2 ={ifcobject.IfcId})!");
+                    var oldId = GetKey(oldType);
+                    throw new ApplicationException($"The given element name {name} is defined for two independent id's (id1 = {oldId}; id2 ={ifcObject.IfcId})!");
                 }
                 // register the class
                 try
                 {
                     // A type that fails to compile is skipped and not counted.
-                    Objects.Add(GetDbElement(CommonDbObjectTypeBuilder.CompileResultType(name, ifcobject.IfcId, ifcobject.IfcLayerType))); count++;
+                    Objects.Add(GetDbElement(CommonDbObjectTypeBuilder.CompileResultType(name, ifcObject.IfcId, ifcObject.IfcLayerType))); count++;
                 }
                 catch (Exception) { }
             }
@@ -214,8 +212,8 @@ namespace CyleNo.Sdk.Data.DbCore
 
         public static Type GetType(DbObjectType type)
         {
-            Type type2 = Objects.Find(x => x.Object == type).DbType;
-            return type2 ?? typeof(AbstractProperty);
+            Type dbType = Objects.Find(x => x.Object == type).DbType;
+            return dbType ?? typeof(AbstractProperty);
         }
 
         public static Type GetType(string name)
@@ -257,45 +255,44 @@ namespace CyleNo.Sdk.Data.DbCore
         {
             var type = Objects.Find(x => x.Key == elementType).DbType;
 
-            string s = KnownTypes(type);
-            if (s != string.Empty) return s;
+            string knownName = KnownTypes(type);
+            if (knownName != string.Empty) return knownName;
 
             return type?.Name ?? (resourceNameId.StartsWith("ID_") ? resourceNameId.Substring(3, resourceNameId.Length - 3) : resourceNameId);
         }
 
-        private static string KnownTypes(Type t)
+        private static string KnownTypes(Type type)
         {
-            if (t == typeof(Help.HelpObject)) return "Proxy";
-            if (t == typeof(RootElement)) return "Element";
-            if (t == typeof(BuildingElement)) return "Building";
+            if (type == typeof(Help.HelpObject)) return "Proxy";
+            if (type == typeof(RootElement)) return "Element";
+            if (type == typeof(BuildingElement)) return "Building";
             return string.Empty;
         }
 
-        public static string Objectname(Type obj)
+        public static string Objectname(Type type)
         {
-            var s =KnownTypes(obj);
-            if (s == string.Empty)
+            var knownName = KnownTypes(type);
+            if (knownName == string.Empty)
             {
-                var element = Objects.Find(x => x.DbType == obj);
+                var element = Objects.Find(x => x.DbType == type);
                 // An unregistered type yields the default DbObjectType's name, not an error.
                 return element.Object.ToString();
             }
-            return s;
+            return knownName;
         }
 
         public static string Objectname(Guid elementType)
         {
             var element = GetElement(elementType);
-            var s = KnownTypes(element.DbType);
-            return s == string.Empty ? element.Object.ToString() : s;
+            var knownName = KnownTypes(element.DbType);
+            return knownName == string.Empty ? element.Object.ToString() : knownName;
         }
 
         public static Guid Discpline(Guid elementType)
         {
             // An unknown id passes the default DbLayer value on.
             var layer = Objects.Find(x => x.Key == elementType).Layer;
-            var guid = DbLayerHandler.GetDiscipline(layer);
-            return guid;
+            return DbLayerHandler.GetDiscipline(layer);
         }
 
         public static string DisciplineLayer(Guid elementType)
@@ -309,10 +306,9 @@ namespace CyleNo.Sdk.Data.DbCore
             return Objects.Find(x => x.Key == elementType);
         }
 
-        public static Guid GetKey(Type obj)
+        public static Guid GetKey(Type type)
         {
-            var guid = Objects.Find(x => x.DbType == obj).Key;
-            return guid;
+            return Objects.Find(x => x.DbType == type).Key;
         }
 
         /// <summary>

@@ -41,7 +41,7 @@ namespace CyleNo.Sdk.Data.DbCore
                     // AbstractProperty.
                     if (key != Guid.Empty)
                     {
-                        return (DtObject) (DbObjectList.Create(key));
+                        return (DtObject) DbObjectList.Create(key);
                     }
                 }
 
@@ -234,7 +234,7 @@ namespace CyleNo.Sdk.Data.DbCore
         /// </summary>
         public bool AddPropertyTable(IJoinSplit table)
         {
-            bool bChanged = false;
+            bool changed = false;
             if (table == null) return false;
             PropertyInfo[] piArray = table.GetType().GetProperties();
             foreach (PropertyInfo pi in piArray)
@@ -277,10 +277,10 @@ namespace CyleNo.Sdk.Data.DbCore
                 if (valueOfProperty != null && pi.CanWrite && !ignore)
                 {
                     AddProperty(table.tableName, propertyName, valueOfProperty);
-                    bChanged = true;
+                    changed = true;
                 }
             }
-            return bChanged;
+            return changed;
         }
 
         public bool ExistPropertyTable(string group)
@@ -397,8 +397,8 @@ namespace CyleNo.Sdk.Data.DbCore
             if (LocalizedAttributeGroups == null)
                 LocalizedAttributeGroups = new Dictionary<string, string> {{name, generalGroup}};
 
-            DtoAttributesGroup p = PropertyTable(generalGroup, true);
-            return p != null && p.AddProperty(property, value, replaceIfExists);
+            DtoAttributesGroup table = PropertyTable(generalGroup, true);
+            return table != null && table.AddProperty(property, value, replaceIfExists);
         }
 
         /// <param name="generalGroup">i.e. CyleNo.Element</param>
@@ -438,7 +438,7 @@ namespace CyleNo.Sdk.Data.DbCore
             if (LocalizedAttributeGroups == null)
                 LocalizedAttributeGroups = new Dictionary<string, string> { { group, generalGroup } };
 
-            DtoAttributesGroup p = PropertyTable(generalGroup, true);
+            DtoAttributesGroup table = PropertyTable(generalGroup, true);
             // DateTime values are stored as DateTimeOffset.
             if (value is DateTime)
                 value = ((DateTime)value).ToDateTimeOffset();
@@ -447,7 +447,7 @@ namespace CyleNo.Sdk.Data.DbCore
             // here.
             if (def.Type == null)
                 def.Type = value.GetType().Name;
-            return p != null && p.AddProperty(propertyName, def);
+            return table != null && table.AddProperty(propertyName, def);
         }
 
         /// <summary>

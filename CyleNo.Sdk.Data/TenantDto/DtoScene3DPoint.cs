@@ -45,14 +45,13 @@ namespace CyleNo.Sdk.Data.TenantDto
         {
             //normalize vector
             var epsilon = 0.000001;
-            var l = Math.Sqrt(X * X + Y * Y + Z * Z);
+            var length = Math.Sqrt(X * X + Y * Y + Z * Z);
             // Lengths under 1e-6 return null rather than dividing by almost zero, so callers must
             // check for null. A NaN coordinate passes this test and gives a NaN point.
-            if (l < epsilon)
+            if (length < epsilon)
                 return null;
             // For example, (3, 0, 4) has length 5 and becomes (0.6, 0, 0.8).
-            var retv = new DtoScene3DPoint(X / l, Y / l, Z / l);
-            return retv;
+            return new DtoScene3DPoint(X / length, Y / length, Z / length);
         }
     }
 }
