@@ -169,8 +169,7 @@ namespace CyleNo.Client.WebControls.WPF
         {
             var accessToken = _integrationBase.AccessToken();
             const String urlWithToken = "{0}/?embedded=1&token={1}&external_client=ClientProxy:BIF";
-            var urlFinal = String.Format(urlWithToken, GetPortalAddress, accessToken);
-            return urlFinal;
+            return String.Format(urlWithToken, GetPortalAddress, accessToken);
         }
 
         /// <summary>
