@@ -82,8 +82,7 @@ namespace CyleNo.Client.SignalR
 
         protected DateTime GetDateTime()
         {
-            DateTime dateTime = DateTime.UtcNow;
-            return dateTime;
+            return DateTime.UtcNow;
         }
     }
 }
