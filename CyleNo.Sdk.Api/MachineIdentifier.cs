@@ -36,8 +36,7 @@ namespace CyleNo.Sdk.Api
                 // A missing key or value becomes an empty string, so Guid.Parse throws and the
                 // catch returns null.
                 string machineGuidFromRegistry = (string)cryptographyRegistryKey?.GetValue("MachineGuid") ?? "";
-                Guid machineGuid = Guid.Parse(machineGuidFromRegistry);
-                return machineGuid;
+                return Guid.Parse(machineGuidFromRegistry);
             }
             catch
             {
