@@ -20,7 +20,7 @@ namespace DormeNex.SDS2.HybridPlugins.Communication
         public ListMessage(Job job, System.Xml.XmlNodeList xmlItems)
         {
             // Stays open for the whole loop and is disposed when the constructor returns.
-            using var t = new ReadOnlyTransaction(job, false);
+            using var transaction = new ReadOnlyTransaction(job, false);
 
             var items = new List<T>();
 
@@ -28,8 +28,8 @@ namespace DormeNex.SDS2.HybridPlugins.Communication
             {
                 if (node is System.Xml.XmlElement xmlElement)
                 {
-                    var mes = xmlElement.GetAttribute("listElement");
-                    items.Add((T)Convert.ChangeType(mes, typeof(T)));
+                    var listElement = xmlElement.GetAttribute("listElement");
+                    items.Add((T)Convert.ChangeType(listElement, typeof(T)));
                 }
             }
 
