@@ -1,18 +1,17 @@
 using CyleNo.Sdk.Api;
 using System;
-using System.IO;
 
 namespace CyleNo.Client.Api
 {
     /// <summary>
     /// class redirect (just for backward compatibility)
     /// </summary>
-    [System.Obsolete("Use CyleNo.Sdk.Api.ApiCore")]
+    [Obsolete("Use CyleNo.Sdk.Api.ApiCore")]
     public class APICore : Core
     {
         /// <summary>
         /// Passes no output writer and turns the base constructor's flag off.
         /// </summary>
-        public APICore() : base(Guid.Empty, (TextWriter)null, false) { }
+        public APICore() : base(Guid.Empty, null, false) { }
     }
 }
