@@ -212,9 +212,9 @@ namespace CyleNo.Sdk.Data.TenantDto
         {
             name = name.ToLowerInvariant();
             TryGetValue(name, out var ret);
-            if (ret is double p)
+            if (ret is double number)
             {
-                return p;
+                return number;
             }
 
             if (ret is long)
@@ -231,9 +231,9 @@ namespace CyleNo.Sdk.Data.TenantDto
         {
             name = name.ToLowerInvariant();
             TryGetValue(name, out var ret);
-            if (ret is double p)
+            if (ret is double number)
             {
-                return p;
+                return number;
             }
 
             if (ret is long)
@@ -247,9 +247,9 @@ namespace CyleNo.Sdk.Data.TenantDto
         {
             name = name.ToLowerInvariant();
             TryGetValue(name, out var ret);
-            if (ret is Guid p)
+            if (ret is Guid guid)
             {
-                return p;
+                return guid;
             }
 
             return GetGuid(ret);
@@ -280,9 +280,9 @@ namespace CyleNo.Sdk.Data.TenantDto
                 return false;
             }
 
-            if (ret is bool tmp)
+            if (ret is bool boolean)
             {
-                return tmp;
+                return boolean;
             }
 
             if (ret is int || ret is long)

@@ -535,10 +535,10 @@ namespace CyleNo.Sdk.Data.TenantDto
         /// Only type and title are set; every optional field stays null and is left out of the
         /// JSON.
         /// </summary>
-        public DtoBcfOneErrorMessage(BcfProblemType prtype, string ttl)
+        public DtoBcfOneErrorMessage(BcfProblemType problemType, string title)
         {
-            ProblemType = prtype.ToString();
-            Title = ttl;
+            ProblemType = problemType.ToString();
+            Title = title;
             ParametricTitle = null;
             Description = null;
             IssueBcfId = null;
@@ -548,42 +548,42 @@ namespace CyleNo.Sdk.Data.TenantDto
         }
 
         /// <summary>
-        /// Note the parameter order: parttlid goes to ParametricTitle, ttlid to TitleId and bcfid
-        /// to IssueBcfId.
+        /// Note the parameter order: the BCF id and title id come before the description, the
+        /// parametric title after the error attributes.
         /// </summary>
-        public DtoBcfOneErrorMessage(BcfProblemType prtype, string ttl, string bcfid, string ttlid, string desc,
-                                Dictionary<string, string> errattr, string parttlid, Dictionary<string, string> titlepar)
+        public DtoBcfOneErrorMessage(BcfProblemType problemType, string title, string issueBcfId, string titleId, string description,
+                                Dictionary<string, string> errorAttribute, string parametricTitle, Dictionary<string, string> titleParameters)
         {
-            ProblemType = prtype.ToString();
-            Title = ttl;
-            ParametricTitle = parttlid;
-            Description = desc;
-            IssueBcfId = bcfid;
-            TitleId = ttlid;
+            ProblemType = problemType.ToString();
+            Title = title;
+            ParametricTitle = parametricTitle;
+            Description = description;
+            IssueBcfId = issueBcfId;
+            TitleId = titleId;
             // The dictionaries are copied, so later changes to the caller's dictionaries do not
             // reach this message.
-            ErrorAttribute = (errattr != null) ? new Dictionary<string, string>(errattr) : null;
-            TitleParameters = (titlepar != null) ? new Dictionary<string, string>(titlepar) : null;
+            ErrorAttribute = (errorAttribute != null) ? new Dictionary<string, string>(errorAttribute) : null;
+            TitleParameters = (titleParameters != null) ? new Dictionary<string, string>(titleParameters) : null;
         }
 
         /// <summary>
         /// With a null source every field, including ProblemType and Title, stays null, unlike the
         /// parameterless constructor.
         /// </summary>
-        public DtoBcfOneErrorMessage(DtoBcfOneErrorMessage origclss)
+        public DtoBcfOneErrorMessage(DtoBcfOneErrorMessage other)
         {
-            if (origclss == null)
+            if (other == null)
                 return;
-            ProblemType = origclss.ProblemType;
-            Title = origclss.Title;
-            ParametricTitle = origclss.ParametricTitle;
-            Description = origclss.Description;
-            IssueBcfId = origclss.IssueBcfId;
-            TitleId = origclss.TitleId;
+            ProblemType = other.ProblemType;
+            Title = other.Title;
+            ParametricTitle = other.ParametricTitle;
+            Description = other.Description;
+            IssueBcfId = other.IssueBcfId;
+            TitleId = other.TitleId;
             // New dictionaries for the copy; the string keys and values are shared with the
             // source.
-            ErrorAttribute = (origclss.ErrorAttribute != null) ? new Dictionary<string, string>(origclss.ErrorAttribute) : null;
-            TitleParameters = (origclss.TitleParameters != null) ? new Dictionary<string, string>(origclss.TitleParameters) : null;
+            ErrorAttribute = (other.ErrorAttribute != null) ? new Dictionary<string, string>(other.ErrorAttribute) : null;
+            TitleParameters = (other.TitleParameters != null) ? new Dictionary<string, string>(other.TitleParameters) : null;
         }
     }
 }

@@ -40,19 +40,19 @@ namespace CyleNo.Sdk.Data.TenantDto
         /// <summary>
         /// Length of the box diagonal, e.g. size 10000 on each axis gives about 17320.5.
         /// </summary>
-        public double DiagonalLength(bool minlngth = true)
+        public double DiagonalLength(bool minLength = true)
         {
-            double du = 0;
+            double length = 0;
             if (Size != null)
             {
-                du = Math.Sqrt((Size[0].Value * Size[0].Value) + (Size[1].Value * Size[1].Value) + (Size[2].Value * Size[2].Value));
+                length = Math.Sqrt((Size[0].Value * Size[0].Value) + (Size[1].Value * Size[1].Value) + (Size[2].Value * Size[2].Value));
             }
-            else if (minlngth)
+            else if (minLength)
             {
-                // With no size, 1000 is returned as a floor when minlngth is true, otherwise 0.
-                du = 1000;
+                // With no size, 1000 is returned as a floor when minLength is true, otherwise 0.
+                length = 1000;
             }
-            return du;
+            return length;
         }
     }
 

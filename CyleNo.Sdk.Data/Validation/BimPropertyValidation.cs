@@ -152,9 +152,9 @@ namespace CyleNo.Sdk.Data.Validation
         /// </summary>
         private Type RequestedEnumType;
         private bool IgnoreUndefined;
-        public CheckIsEnumAttribute(Type eEnumType, bool ignoreUndefined = false)
+        public CheckIsEnumAttribute(Type enumType, bool ignoreUndefined = false)
         {
-            this.RequestedEnumType = eEnumType;
+            this.RequestedEnumType = enumType;
             this.IgnoreUndefined = ignoreUndefined;
         }
 
@@ -163,15 +163,15 @@ namespace CyleNo.Sdk.Data.Validation
             // Null, non-string and empty values follow IgnoreUndefined instead of failing
             // outright.
             if (obj == null || !(obj is String)) return IgnoreUndefined;
-            var strvalue = obj as string;
-            if (string.IsNullOrEmpty(strvalue)) return IgnoreUndefined;
+            var text = obj as string;
+            if (string.IsNullOrEmpty(text)) return IgnoreUndefined;
 
             try
             {
                 // Enum.Parse is case-sensitive here; a numeric string such as "5" or a comma list
                 // parses too, and counts only when the value is a defined member.
-                var e = Enum.Parse(RequestedEnumType, strvalue);
-                return Enum.IsDefined(RequestedEnumType, e);
+                var parsed = Enum.Parse(RequestedEnumType, text);
+                return Enum.IsDefined(RequestedEnumType, parsed);
             }
             catch (Exception)
             {
