@@ -57,7 +57,7 @@ namespace CyleNo.Sdk.Data.Road
         public override bool PositionAtStation(double station, out double x, out double y)
         {
             x = y = 0;
-            double thet = 0;
+            double theta = 0;
             // delta is the distance from the element start; it returns false when the station is
             // outside the element.
             if (!GetDelta(station, out var delta)) return false;
@@ -81,13 +81,13 @@ namespace CyleNo.Sdk.Data.Road
             {
                 var l = L - delta;
                 x = X - LocalX(l);
-                thet = Theta;
+                theta = Theta;
                 y = Y - LocalY(l);
             }
 
             // Turns local coordinates into the global frame at the element bearing, then moves
             // them to the start point.
-            Rotate(Bearing - thet, ref x, ref y);
+            Rotate(Bearing - theta, ref x, ref y);
             x += StartX;
             y += StartY;
             return true;
@@ -135,9 +135,9 @@ namespace CyleNo.Sdk.Data.Road
             _a = R * c1;
             _b = 2 * R * c2;
 
-            var b1 = _a * _a;
-            var a_ = b1 * _a;
-            var a4 = a_ * _a;
+            var a2 = _a * _a;
+            var a3 = a2 * _a;
+            var a4 = a3 * _a;
             var a5 = a4 * _a;
             var b2 = _b * _b;
             var b3 = b2 * _b;
@@ -145,7 +145,7 @@ namespace CyleNo.Sdk.Data.Road
             var b5 = b4 * _b;
 
             _x[1] = 1;
-            _x[7] = 14 * b1;
+            _x[7] = 14 * a2;
             _x[8] = 8 * _a * _b;
             _x[9] = 18 * b2;
 
@@ -159,9 +159,9 @@ namespace CyleNo.Sdk.Data.Road
             }
 
             _x[13] = 312 * a4;
-            _x[14] = 84 * a_ * _b;
-            _x[15] = 60 * b1 * b2;
-            _x[16] = 96 * b1 * b3;
+            _x[14] = 84 * a3 * _b;
+            _x[15] = 60 * a2 * b2;
+            _x[16] = 96 * a2 * b3;
             _x[17] = 408 * b4;
 
             if (L != 0)
@@ -182,8 +182,8 @@ namespace CyleNo.Sdk.Data.Road
                 _y[5] = -1 / _y[5];
             }
 
-            _y[10] = 60 * a_;
-            _y[11] = 22 * b1 * _b;
+            _y[10] = 60 * a3;
+            _y[11] = 22 * a2 * _b;
             _y[12] = 24 * _a * b2;
             _y[13] = 78 * b3;
 
@@ -197,8 +197,8 @@ namespace CyleNo.Sdk.Data.Road
 
             _y[16] = 1920 * a5;
             _y[17] = 408 * a4 * _b;
-            _y[18] = 216 * a_ * b2;
-            _y[19] = 228 * b1 * b3;
+            _y[18] = 216 * a3 * b2;
+            _y[19] = 228 * a2 * b3;
             _y[20] = 480 * _a * b4;
             _y[21] = 2520 * b5;
 
