@@ -30,7 +30,6 @@ namespace CyleNo.Client.Integration.Login
             }
 
             var size = AdornedElement.RenderSize;
-            var renderRect = new Rect(0, 0, size.Width, size.Height);
 
             if (string.IsNullOrEmpty(_passwordBox.Password) && !string.IsNullOrEmpty(_defaultText))
             {
@@ -52,7 +51,7 @@ namespace CyleNo.Client.Integration.Login
 
                     text.Trimming = TextTrimming.WordEllipsis;
                     text.TextAlignment = TextAlignment.Left;
-                    text.SetFontWeight(FontWeight.FromOpenTypeWeight(400));
+                    text.SetFontWeight(FontWeights.Normal);
 
                     drawingContext.DrawText(text, new Point(margin, Math.Round((size.Height - text.Height) / 2)));
                 }
